@@ -269,11 +269,13 @@ public class ManagerQC : MonoBehaviour
     }
 
     /// <summary>
-    /// Spends one ready ad; the gift effect turns off once none remain.
+    /// Adds the diamonds offered to the gem balance and spends one ready ad; the gift effect turns
+    /// off once none remain.
     /// </summary>
     public void btnReciveDiamond()
     {
         DialogReciveKC.SetActive(false);
+        PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") + reciveDiamond);
         reciveDiamond = 0;
         numberQC = numberQC - 1;
         PlayerPrefs.SetInt("NumberQC", numberQC);

@@ -202,7 +202,7 @@ public class brutaldog : MonoBehaviour
         }
         if (idplayer == 6 && player != null)
         {
-            player.GetComponent<general>().TruMauGen(dame);
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
         }
         if (idplayer == 7 && player != null)
         {

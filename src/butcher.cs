@@ -231,7 +231,7 @@ public class butcher : MonoBehaviour
                             idenemy = 20;
                             enemy = hit2D[i].collider.gameObject;
                         }
-                        if (hit2D[i].collider.gameObject.tag == "bombzombie")
+                        if (hit2D[i].collider.gameObject.tag == "epiczombie")
                         {
                             isFight = true;
                             checkFight = true;
@@ -437,7 +437,7 @@ public class butcher : MonoBehaviour
         }
         if(collider.gameObject.tag == "bulletslime")
         {
-            TruMauButcher(PlayerPrefs.GetFloat("powSlime"));
+            TruMauButcher(PlayerPrefs.GetFloat("powslime"));
             Destroy(collider.gameObject);
         }
     }

@@ -6,6 +6,6 @@ public class playerClass  {
     public static string gunners="gunner";
     public static string butchers="butcher";
     public static string bombs="bomb";
-    public static string tankers="tankerpotato";
+    public static string tankers="tanker";
     public static string sunflowers="sunflower";
 }

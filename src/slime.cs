@@ -274,6 +274,7 @@ public class slime : MonoBehaviour
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        StartCoroutine(CreateBullet());
         Skeslime.loop = false;
         Skeslime.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
@@ -290,7 +291,7 @@ public class slime : MonoBehaviour
         {
             player.GetComponent<butcher>().TruMauButcher(dame);
         }
-        // Ids 4 to 7 take no damage from this attack.
+        // Ids 4 to 7 take no direct damage from this attack.
         if (idplayer == 4 && player != null)
         {
             isAtk = false;
@@ -315,6 +316,16 @@ public class slime : MonoBehaviour
         checkAtk = true;
         checkLineCast2 = false;
         checkLineCast1 = false;
+    }
+    /// <summary>
+    /// Spawns the slime's shot at posfire 0.1 s after the attack starts and hands it the target.
+    /// </summary>
+    IEnumerator CreateBullet()
+    {
+        yield return new WaitForSeconds(0.1f);
+        GameObject objbullet = Instantiate(bulletSlime, posfire.position, bulletSlime.transform.rotation);
+        objbullet.GetComponent<bulletslime>().player = player;
+        objbullet.GetComponent<bulletslime>().slime = this.gameObject;
     }
     public void TruMauQuai(float value)
     {

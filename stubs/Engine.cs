@@ -35,6 +35,7 @@ namespace UnityEngine
         /// <summary>Forgets every object, coroutine, saved preference and clock: a fresh program.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in live) Kill(go);
             live.Clear(); coroutines.Clear(); destroys.Clear(); touching.Clear();
             pendingAwake = null; pendingScene = null; ActiveScene = null;
             time = 0; FrameCount = 0; QuitRequested = false;
@@ -104,6 +105,7 @@ namespace UnityEngine
                 string next = pendingScene;
                 pendingScene = null;
                 LoadScene(next);
+                DestroyDue();
             }
         }
 

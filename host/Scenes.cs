@@ -53,7 +53,7 @@ public static class Scenes
         Fill(bar);
         ((GameObject)Get(bar, "obj")).transform.position = new Vector3(-4, -3);
         ((Transform)Get(bar, "posEnd")).position = new Vector3(4, -3);
-        Set(Get<Image>(bar, "loading"), "fillAmount", 0f);
+        Get<Image>(bar, "loading").fillAmount = 0f;
     }
 
     /// <summary>

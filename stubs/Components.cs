@@ -35,7 +35,9 @@ namespace UnityEngine.UI
 {
     public sealed class Image : MonoBehaviour
     {
-        public float fillAmount = 1f;
+        float fill = 1f;
+        /// <summary>Kept between 0 and 1, as Unity's Image keeps it.</summary>
+        public float fillAmount { get => fill; set => fill = System.Math.Clamp(value, 0f, 1f); }
         public bool raycastTarget = true;
     }
 

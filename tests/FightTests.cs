@@ -1,0 +1,201 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+/// <summary>Units and enemies meet in the lanes, fight, die, and one base falls.</summary>
+public class FightTests
+{
+    /// <summary>A level 1 battle with no waves: spider 10 power and 20 health.</summary>
+    static GameSceneControl Level1(System.Action saved = null)
+    {
+        Start("MapSelect");
+        Do("wait 0.02");
+        saved?.Invoke();
+        GameSceneControl game = Battle();
+        Do("wait 0.2");
+        return game;
+    }
+
+    [Fact]
+    public void GeneralWalksToASpiderAndKillsItWithOneBlow()
+    {
+        Level1(() => PlayerPrefs.SetFloat("soluongkimcuongmuagen", 300));
+        Do("click GameSceneControl.InstallGeneral");
+        general unit = One<general>();
+        spider enemy = Enemy(1, -4.5f, -3).GetComponent<spider>();
+        Do("wait 3.5");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.True(enemy == null);
+        Assert.True(unit != null);
+    }
+
+    [Fact]
+    public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
+    {
+        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("butpow", 20); PlayerPrefs.SetFloat("buthp", 40); });
+        Do("click GameSceneControl.InstallButcher");
+        butcher unit = One<butcher>();
+        float lane = unit.transform.position.y;
+        epiczombie enemy = Enemy(5, -4, lane).GetComponent<epiczombie>();
+        Do("wait 2.3");
+        Assert.Equal("atk", unit.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 2");
+        Assert.True(enemy == null);
+
+        PlayerPrefs.SetFloat("powslime", 5);
+        GameObject shot = Object.Instantiate(game.Boss[3].GetComponent<slime>().bulletSlime, unit.transform.position, Quaternion.identity);
+        shot.GetComponent<bulletslime>().player = unit.gameObject;
+        Do("wait 0.1");
+        Assert.True(shot == null);
+        Assert.Equal(15f, unit.health);
+    }
+
+    [Fact]
+    public void GunnerStopsAndItsBulletsKillAnEnemyAhead()
+    {
+        Level1();
+        Do("click GameSceneControl.InstallGunner");
+        gunner unit = One<gunner>();
+        float lane = unit.transform.position.y;
+        spider enemy = Enemy(1, -3, lane).GetComponent<spider>();
+        Do("wait 1.5");
+        Assert.Equal("atk", unit.GetComponent<SkeletonAnimation>().AnimationName);
+        Assert.NotEmpty(All<bullet>());
+        Do("wait 5");
+        Assert.True(enemy == null);
+        Assert.True(unit != null);
+    }
+
+    [Fact]
+    public void BombWalksOverTheLaneAndDropsOnAnEnemyOnce()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("powbomb", 20));
+        Do("click GameSceneControl.InstallBomb");
+        bomb unit = One<bomb>();
+        spider enemy = Enemy(1, -4, 0).GetComponent<spider>();
+        Do("wait 6");
+        Assert.True(enemy == null);
+        Assert.True(unit == null);
+        Assert.Equal(0f, game.numPlayer);
+        Assert.Empty(All<bomb>());
+    }
+
+    [Fact]
+    public void TankerHoldsTheLaneTakingTheEnemysBlowsUntilItFalls()
+    {
+        GameSceneControl game = Level1();
+        Do("click GameSceneControl.InstallTanker");
+        tankerpotato unit = One<tankerpotato>();
+        float lane = unit.transform.position.y;
+        spider enemy = Enemy(1, -4, lane).GetComponent<spider>();
+        Do("wait 3");
+        float held = enemy.transform.position.x;
+        Assert.Equal("stance", unit.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 2");
+        Assert.Equal(held, enemy.transform.position.x);
+        Assert.True(unit.health < 40f);
+        Do("wait 4");
+        Assert.True(unit == null);
+        Assert.Equal(0f, game.numPlayer);
+        Do("wait 2");
+        Assert.True(enemy.transform.position.x < held);
+    }
+
+    [Fact]
+    public void SunflowerHealsAHurtUnitUpToItsStoredHealth()
+    {
+        GameSceneControl game = Level1();
+        butcher hurt = Object.Instantiate(game.butcher, new Vector3(-5, 0), Quaternion.identity).GetComponent<butcher>();
+        Object.Instantiate(game.flower, new Vector3(-6.5f, 0), Quaternion.identity);
+        hurt.health = 2;
+        Do("wait 1.1");
+        Assert.Equal(17f, hurt.health);
+        Do("wait 1");
+        Assert.Equal(20f, hurt.health);
+    }
+
+    [Theory]
+    [InlineData(1, "zombie")]
+    [InlineData(2, "bodyslamzombie")]
+    [InlineData(4, "demonhand")]
+    [InlineData(5, "epiczombie")]
+    public void EnemyWalksToTheBaseStrikesItAndDiesToBullets(int index, string tag)
+    {
+        Level1();
+        GameObject enemy = Enemy(index, -6, 0);
+        Assert.Equal(tag, enemy.tag);
+        Do("wait 6");
+        Assert.Equal(800f - 2 * 10f, home.instance.healthHome, 0);
+        Assert.Contains("imgHome fill 0.98", Screen());
+
+        PlayerPrefs.SetFloat("gunpow", 8);
+        for (int shot = 0; shot < 3; shot++)
+            Object.Instantiate(GameSceneControl.instance.gunner.GetComponent<gunner>().bullet, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.1");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.True(enemy == null);
+    }
+
+    [Fact]
+    public void EnemiesBringThePlayersBaseDownToALossThatKeepsProgress()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("healthhome", 25));
+        Enemy(1, -6, 0);
+        Do("wait 6");
+        Assert.False(Named("imgLose").activeSelf);
+        Do("wait 2");
+        Assert.True(Named("imgLose").activeSelf);
+        Assert.Contains("imgHome fill 0.00", Screen());
+        Assert.Equal(0f, AudioManager.instance.sound.volume);
+        Do("wait 2");
+        Assert.Equal("LoadingMapSlecet", Engine.ActiveScene);
+        Assert.Equal((1, 25f, 150f), (PlayerPrefs.GetInt("levelUnlock"), PlayerPrefs.GetFloat("healthhome"), PlayerPrefs.GetFloat("soluongkimcuongmuagen")));
+        Do("wait 5.2");
+        Assert.Equal("MapSelect", Engine.ActiveScene);
+        Assert.True(Named("unlock2").activeSelf);
+    }
+
+    [Fact]
+    public void UnitsBringTheEnemyBaseDownToAWinThatUnlocksTheNextLevelOnce()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("healthenemy", 30));
+        Do("click GameSceneControl.InstallButcher", "wait 35");
+        Assert.False(Named("imgWin").activeSelf);
+        Do("wait 5");
+        Assert.True(Named("imgWin").activeSelf);
+        Assert.Contains("imgHomeenemy fill 0.00", Screen());
+        Assert.Equal(2, PlayerPrefs.GetInt("levelUnlock"));
+        Assert.Equal(2, PlayerPrefs.GetInt("levelSelect"));
+        Assert.Equal((1100f, 330f), (PlayerPrefs.GetFloat("healthhome"), PlayerPrefs.GetFloat("healthenemy")));
+        Assert.Equal(200f, PlayerPrefs.GetFloat("soluongkimcuongmuagen"));
+
+        homeenemy.instance.TruMauHomeEnemy(15);
+        Do("wait 1.9");
+        Assert.Equal(2, PlayerPrefs.GetInt("levelUnlock"));
+        Assert.Equal("LoadingMapSlecet", Engine.ActiveScene);
+        Do("wait 5.2");
+        Assert.Equal("MapSelect", Engine.ActiveScene);
+        Assert.False(Named("unlock2").activeSelf);
+    }
+
+    [Fact]
+    public void AUnitThatDiesFreesItsSlot()
+    {
+        GameSceneControl game = Level1();
+        PlayerPrefs.SetFloat("powspider", 100);
+        game.numPlayer = 29;
+        Do("click GameSceneControl.InstallButcher");
+        butcher unit = One<butcher>();
+        Enemy(1, -3, unit.transform.position.y);
+        Do("click GameSceneControl.InstallGunner");
+        Assert.Empty(All<gunner>());
+        Do("wait 8");
+        Assert.True(unit == null);
+        Assert.Equal(29f, game.numPlayer);
+        Do("click GameSceneControl.InstallGunner");
+        Assert.Single(All<gunner>());
+    }
+}

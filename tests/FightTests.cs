@@ -116,6 +116,42 @@ public class FightTests
         Assert.Equal(20f, hurt.health);
     }
 
+    [Fact]
+    public void SpiderzombieStrikesTheTankerAndBrutaldogStrikesTheSunflower()
+    {
+        GameSceneControl game = Level1();
+        Object.Instantiate(game.tanker, new Vector3(-5, 0), Quaternion.identity);
+        spiderzombie striker = Enemy(14, -2, 0).GetComponent<spiderzombie>();
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-5, -3), Quaternion.identity).GetComponent<sunflower>();
+        Enemy(3, -2, -3);
+        bool struck = false;
+        for (int frame = 0; frame < 300; frame++)
+        {
+            Do("wait 0.02");
+            struck |= striker.GetComponent<SkeletonAnimation>().AnimationName == "atk";
+        }
+        Assert.True(struck);
+        Assert.True(flower.health < 40f);
+    }
+
+    [Fact]
+    public void SlimeBossFiresItsShotAtAUnitInRange()
+    {
+        Start("MapSelect");
+        Do("wait 0.02");
+        GameSceneControl game = Battle(40);
+        Do("wait 0.6");
+        Assert.Equal(120f, One<slime>().dame);
+        gunner target = Object.Instantiate(game.gunner, new Vector3(2.5f, -3), Quaternion.identity).GetComponent<gunner>();
+        bool fired = false;
+        for (int frame = 0; frame < 200 && !fired; frame++)
+        {
+            Do("wait 0.02");
+            fired = All<bulletslime>().Any(shot => shot.player == target.gameObject);
+        }
+        Assert.True(fired);
+    }
+
     [Theory]
     [InlineData(1, "zombie")]
     [InlineData(2, "bodyslamzombie")]

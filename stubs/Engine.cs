@@ -89,13 +89,13 @@ namespace UnityEngine
             if (Time.timeScale > 0f)
             {
                 Time.deltaTime = FixedStep;
-                foreach (MonoBehaviour b in Behaviours()) if (b.enabled && b.started) Send(b, "FixedUpdate");
+                foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Send(b, "FixedUpdate");
                 PhysicsStep(FixedStep);
                 DestroyDue();
                 StartPending();
             }
             Time.deltaTime = step;
-            foreach (MonoBehaviour b in Behaviours()) if (b.enabled && b.started) Send(b, "Update");
+            foreach (MonoBehaviour b in Behaviours()) if (Live(b)) Send(b, "Update");
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.resumeFrame < FrameCount && time >= c.resumeAt - 1e-6) Step(c);
             coroutines.RemoveAll(c => c.done);
@@ -118,6 +118,8 @@ namespace UnityEngine
                         if (c is MonoBehaviour b && !b.destroyed) list.Add(b);
             return list;
         }
+
+        static bool Live(MonoBehaviour b) => b.enabled && b.started && !b.destroyed && b.gameObject.activeSelf;
 
         static void StartPending()
         {

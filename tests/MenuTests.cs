@@ -208,11 +208,16 @@ public class MenuTests
     public void AdBudgetRefillsOnePerWaitSurvivesARestartAndStopsWhenSpent()
     {
         Start("Main");
+        Do("wait 0.02", "click ManagerQC.HelperDiamond");
+        Assert.Equal((1, 2), (PlayerPrefs.GetInt("NumberQC"), PlayerPrefs.GetInt("NumberQCDay")));
+        Assert.True(Named("effect").activeSelf);
         Do("wait 10.1");
         Restart("Main");
+        Do("wait 0.02");
+        Assert.True(Named("effect").activeSelf);
         Do("wait 20.1");
-        Assert.Equal(1, PlayerPrefs.GetInt("NumberQC"));
-        Do("wait 60.1");
+        Assert.Equal((2, 1), (PlayerPrefs.GetInt("NumberQC"), PlayerPrefs.GetInt("NumberQCDay")));
+        Do("wait 30");
         Assert.Equal((3, 0), (PlayerPrefs.GetInt("NumberQC"), PlayerPrefs.GetInt("NumberQCDay")));
         Do("wait 40");
         Assert.Equal(3, PlayerPrefs.GetInt("NumberQC"));

@@ -29,8 +29,9 @@ public static class Scenes
         Set(qc, "numberQC", 0);
         Set(qc, "numberQCDay", 3);
         Set(qc, "timeWait", 30);
-        Set(qc, "Gift", Placeholder("Gift"));
-        ((GameObject)Get(qc, "Gift")).AddComponent<Animator>();
+        GameObject gift = Placeholder("Gift");
+        gift.AddComponent<Animator>();
+        Set(qc, "Gift", gift);
         Fill(qc);
         Hide("DialogQC", "DialogReciveKC", "effect");
     }

@@ -17,17 +17,15 @@ namespace UnityEngine
         public AudioClip(string name) { this.name = name; }
     }
 
-    /// <summary>Plays nothing audible; it keeps the clip, volume and what it was last told to play.</summary>
+    /// <summary>Plays nothing audible; it keeps its clip and volume.</summary>
     public sealed class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1f;
         public bool loop;
-        public bool isPlaying { get; private set; }
-        public AudioClip lastPlayed { get; private set; }
 
-        public void Play() { isPlaying = true; lastPlayed = clip; }
-        public void PlayOneShot(AudioClip oneShot) { lastPlayed = oneShot; }
+        public void Play() { }
+        public void PlayOneShot(AudioClip oneShot) { }
     }
 }
 

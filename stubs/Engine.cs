@@ -197,7 +197,7 @@ namespace UnityEngine
         // ---- messages and coroutines ----
 
         /// <summary>Calls a script's method of that name, private ones too; an exception is printed and the frame goes on.</summary>
-        public static void Send(MonoBehaviour target, string message, params object[] args)
+        static void Send(MonoBehaviour target, string message, params object[] args)
         {
             MethodInfo m = Find(target.GetType(), message, args.Length);
             if (m == null) return;

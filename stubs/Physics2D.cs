@@ -68,7 +68,6 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         public Collider2D collider { get; internal set; }
-        public float distance { get; internal set; }
     }
 
     public static class Physics2D
@@ -77,7 +76,7 @@ namespace UnityEngine
         public static RaycastHit2D[] LinecastAll(Vector2 start, Vector2 end)
         {
             var hits = new List<RaycastHit2D>();
-            foreach (var (c, d) in Engine.Cast(start, end)) hits.Add(new RaycastHit2D { collider = c, distance = d });
+            foreach (var (c, _) in Engine.Cast(start, end)) hits.Add(new RaycastHit2D { collider = c });
             return hits.ToArray();
         }
 
@@ -88,7 +87,7 @@ namespace UnityEngine
             if (length == 0f) return default;
             if (float.IsInfinity(distance)) distance = 1e6f;
             var hits = Engine.Cast(origin, origin + direction * (distance / length));
-            return hits.Count == 0 ? default : new RaycastHit2D { collider = hits[0].collider, distance = hits[0].distance };
+            return hits.Count == 0 ? default : new RaycastHit2D { collider = hits[0].collider };
         }
     }
 }

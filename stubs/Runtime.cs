@@ -26,8 +26,6 @@ namespace UnityEngine
         public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
         [Obsolete("Use Random.Range instead")]
         public static int RandomRange(int min, int max) => Range(min, max);
-        [Obsolete("Use Random.Range instead")]
-        public static float RandomRange(float min, float max) => Range(min, max);
         public static float value => (float)source.NextDouble();
     }
 

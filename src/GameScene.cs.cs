@@ -219,13 +219,12 @@ public class GameSceneControl : MonoBehaviour
             ischoosegeneral = false;
             imgWaitResetGeneral.gameObject.SetActive(true);
             Debug.Log("tao butcher");
-            // The effect uses random point k, but the general always spawns at posStartPlayer[1].
             int k = Random.RandomRange(0, 2);
             
             GameObject effectInstallQuai = Instantiate(effectInstall, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(general, posStartPlayer[1].position, butcher.transform.rotation);
+            GameObject objBut = Instantiate(general, posStartPlayer[k].position, butcher.transform.rotation);
             imgCreateGeneral.raycastTarget = false;
             float dem = 180;
             float time = 180;

@@ -540,11 +540,9 @@ public class SelectLevel : MonoBehaviour
         txtSpdBomb.text = "" + PlayerPrefs.GetFloat("spdbomb");
         //-----------------------------------
         txtHpSunFlower.text = "" + PlayerPrefs.GetFloat("hpsun");
-        // The sunflower power label shows "spdsun" and the heal label shows "powsun", while
-        // UpgradeFlower writes "luongmauhoisun" into the HP label. Keep these keys consistent with
-        // the game scene before renaming any.
+        // The sunflower power label shows "spdsun" and the heal label shows "luongmauhoisun".
         txtPowSunFlower.text = "" + PlayerPrefs.GetFloat("spdsun");
-        txtLuongHoiMauSunFlower.text = "" + PlayerPrefs.GetFloat("powsun");
+        txtLuongHoiMauSunFlower.text = "" + PlayerPrefs.GetFloat("luongmauhoisun");
 
         txtKcUpGen.text = "" + PlayerPrefs.GetFloat("kcupgradegen");
         txtKcUpGun.text = "" + PlayerPrefs.GetFloat("kcupgradegun");
@@ -782,7 +780,7 @@ public class SelectLevel : MonoBehaviour
             float pow = PlayerPrefs.GetFloat("luongmauhoisun");
             PlayerPrefs.SetFloat("luongmauhoisun", pow + 10);
 
-            txtHpSunFlower.text = "" + PlayerPrefs.GetFloat("luongmauhoisun");
+            txtLuongHoiMauSunFlower.text = "" + PlayerPrefs.GetFloat("luongmauhoisun");
             GameObject a = Instantiate(effectUpgrade, pos[5].position, effectUpgrade.transform.rotation) as GameObject; Destroy(a, 0.8f);
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradeflower"));
             if (PlayerPrefs.GetFloat("soluongkimcuongmuagen") <= 0)

@@ -94,8 +94,11 @@ public class BattleTests
         GameSceneControl game = Battle();
         Assert.Contains("txtnumKCbuyGen \"450\"", Screen());
         game.numKC = 0;
+        // This seed draws start point 0 (y 0) for the spawn effect: the general stands where it flashed.
+        UnityEngine.Random.InitState(3);
         Do("click GameSceneControl.InstallGeneral");
-        Assert.Equal(new Vector3(-7, -3).ToString(), One<general>().transform.position.ToString());
+        Assert.Equal(new Vector3(-7, 0).ToString(), Named("effectInstall(Clone)").transform.position.ToString());
+        Assert.Equal(new Vector3(-7, 0).ToString(), One<general>().transform.position.ToString());
         Assert.Equal(150f, PlayerPrefs.GetFloat("soluongkimcuongmuagen"));
         Assert.Contains("txtnumKCbuyGen \"150\"", Screen());
 

@@ -23,7 +23,7 @@ public class FightTests
         Level1(() => PlayerPrefs.SetFloat("soluongkimcuongmuagen", 300));
         Do("click GameSceneControl.InstallGeneral");
         general unit = One<general>();
-        spider enemy = Enemy(1, -4.5f, -3).GetComponent<spider>();
+        spider enemy = Enemy(1, -4.5f, unit.transform.position.y).GetComponent<spider>();
         Do("wait 3.5");
         Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
         Do("wait 1");

@@ -119,17 +119,18 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData("UpgradeGun", "kcupgradegun", 100, 200, "gunpow", 15)]
-    [InlineData("UpgradeBut", "kcupgradebut", 100, 200, "butpow", 25)]
-    [InlineData("UpgradeBomb", "kcupgradebomb", 50, 100, "powbomb", 20)]
-    [InlineData("UpgradeTanker", "kcupgradetanker", 50, 100, "hptanker", 50)]
-    [InlineData("UpgradeFlower", "kcupgradeflower", 50, 100, "luongmauhoisun", 25)]
-    public void EachUpgradeChargesItsOwnCostOnlyWhenAffordable(string upgrade, string costKey, float cost, float nextCost, string statKey, float raised)
+    [InlineData("UpgradeGun", "kcupgradegun", 100, 200, "gunpow", 15, "txtPowGun")]
+    [InlineData("UpgradeBut", "kcupgradebut", 100, 200, "butpow", 25, "txtPowBut")]
+    [InlineData("UpgradeBomb", "kcupgradebomb", 50, 100, "powbomb", 20, "txtPowBomb")]
+    [InlineData("UpgradeTanker", "kcupgradetanker", 50, 100, "hptanker", 50, "txtHpTanker")]
+    [InlineData("UpgradeFlower", "kcupgradeflower", 50, 100, "luongmauhoisun", 25, "txtLuongHoiMauSunFlower")]
+    public void EachUpgradeChargesItsOwnCostOnlyWhenAffordable(string upgrade, string costKey, float cost, float nextCost, string statKey, float raised, string label)
     {
         Start("MapSelect");
-        Do("wait 0.02");
+        Do("wait 0.02", "click SelectLevel.showPanelUpgrade");
         PlayerPrefs.SetFloat("soluongkimcuongmuagen", cost - 1);
         float before = PlayerPrefs.GetFloat(statKey);
+        Assert.Contains($"{label} \"{before}\"", Screen());
         Do("click SelectLevel." + upgrade);
         Assert.Equal(before, PlayerPrefs.GetFloat(statKey));
         Assert.Equal(cost - 1, PlayerPrefs.GetFloat("soluongkimcuongmuagen"));
@@ -139,6 +140,11 @@ public class MenuTests
         Assert.Equal(raised, PlayerPrefs.GetFloat(statKey));
         Assert.Equal(0f, PlayerPrefs.GetFloat("soluongkimcuongmuagen"));
         Assert.Equal(nextCost, PlayerPrefs.GetFloat(costKey));
+        Assert.Contains($"{label} \"{raised}\"", Screen());
+        // Each label the upgrade wrote shows the same stat when the panel is opened again.
+        string shown = Screen();
+        Do("click SelectLevel.showPanelUpgrade");
+        Assert.Equal(shown, Screen());
     }
 
     [Fact]

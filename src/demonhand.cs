@@ -27,9 +27,12 @@ public class demonhand : MonoBehaviour {
 		if(instance == null) {
 			instance = this;
 		}
-		this.dame = PlayerPrefs.GetFloat ("powdemonhand");
-		this.health = PlayerPrefs.GetFloat ("hpdemonhand");
+		this.dame = PlayerPrefs.GetFloat (powKey);
+		this.health = PlayerPrefs.GetFloat (hpKey);
 	}
+	/// <summary>The saved power and health keys; epiczombie and slamzombie read their own.</summary>
+	protected virtual string powKey => "powdemonhand";
+	protected virtual string hpKey => "hpdemonhand";
 	// Use this for initialization
 	void Start () {
 		this.timewaiting = 0.2f;

@@ -259,9 +259,8 @@ public class GameSceneControl : MonoBehaviour
 	//tao gunner
 	   public void InstallGunner()
     {
-        // The gate checks 100, while createGunner deducts 150, so numKC can go negative from a
-        // balance between 100 and 149.
-        if(numKC>=100 && numPlayer <30)
+        // The gate checks the 150 that createGunner deducts, so numKC never goes negative.
+        if(numKC>=150 && numPlayer <30)
         {
             StartCoroutine(createGunner());
         }
@@ -320,7 +319,7 @@ public class GameSceneControl : MonoBehaviour
 	//tao butcher
 	 public void InstallButcher()
     {
-        if(numKC>=100)
+        if(numKC>=100 && numPlayer <30)
         {
             StartCoroutine(createButcher());
         }
@@ -331,8 +330,7 @@ public class GameSceneControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Butcher cooldown is 70 ticks, about 7 s. This gate checks only numKC; the 30 cap is applied
-    /// to the counter after spawning.
+    /// Butcher cooldown is 70 ticks, about 7 s.
     /// </summary>
     public IEnumerator createButcher()
     {
@@ -973,9 +971,7 @@ public class GameSceneControl : MonoBehaviour
             Gamemanager.superiorzombie szom = new Gamemanager.superiorzombie(65f, 1, 120);
             Gamemanager.tankerzombie tzom = new Gamemanager.tankerzombie(65f, 1, 120);
             Gamemanager.toxindog tdg = new Gamemanager.toxindog(65f, 1, 120);
-            // In this tier the zombiebomber gets 1200 as its third argument, while the others get
-            // 120.
-            Gamemanager.zombiebomber zbom = new Gamemanager.zombiebomber(65f, 1, 1200);
+            Gamemanager.zombiebomber zbom = new Gamemanager.zombiebomber(65f, 1, 120);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 40 || PlayerPrefs.GetInt("levelSelect") == 40)
         {

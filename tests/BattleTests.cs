@@ -62,22 +62,22 @@ public class BattleTests
     }
 
     [Theory]
-    [InlineData("InstallGunner", 150f, 9f)]
-    [InlineData("InstallBomb", 50f, 6f)]
-    [InlineData("InstallTanker", 50f, 5f)]
-    [InlineData("InstallSunFlower", 50f, 4f)]
-    public void EachUnitNeedsAHundredGemsTakesItsPriceAndHasItsCooldown(string install, float price, float cooldown)
+    [InlineData("InstallGunner", 150f, 150f, 9f)]
+    [InlineData("InstallBomb", 100f, 50f, 6f)]
+    [InlineData("InstallTanker", 100f, 50f, 5f)]
+    [InlineData("InstallSunFlower", 100f, 50f, 4f)]
+    public void EachUnitNeedsItsGemsTakesItsPriceAndHasItsCooldown(string install, float need, float price, float cooldown)
     {
         Start("MapSelect");
         Do("wait 0.02");
         GameSceneControl game = Battle();
-        game.numKC = 99;
+        game.numKC = need - 1;
         Do("click GameSceneControl." + install);
-        Assert.Equal((0f, 99f), (game.numPlayer, game.numKC));
+        Assert.Equal((0f, need - 1), (game.numPlayer, game.numKC));
 
-        game.numKC = 100;
+        game.numKC = need;
         Do("click GameSceneControl." + install);
-        Assert.Equal((1f, 100f - price), (game.numPlayer, game.numKC));
+        Assert.Equal((1f, need - price), (game.numPlayer, game.numKC));
         game.numKC = 1000;
         Do("click GameSceneControl." + install, "wait " + (cooldown - 0.1f));
         Assert.Equal(1f, game.numPlayer);
@@ -115,9 +115,11 @@ public class BattleTests
         GameSceneControl game = Battle();
         game.numKC = 10000;
         game.numPlayer = 29;
-        Do("click GameSceneControl.InstallGunner", "click GameSceneControl.InstallBomb", "click GameSceneControl.InstallTanker");
+        Do("click GameSceneControl.InstallGunner", "click GameSceneControl.InstallBomb", "click GameSceneControl.InstallTanker",
+            "click GameSceneControl.InstallButcher");
         Assert.Equal(30f, game.numPlayer);
         Assert.Single(All<gunner>());
+        Assert.Empty(All<butcher>());
         Assert.Empty(All<bomb>());
         Assert.Empty(All<tankerpotato>());
         Assert.Contains("txtnumPlayer \"30\"", Screen());

@@ -82,8 +82,8 @@ public class ManagerQC : MonoBehaviour
             // the next tick then grants a refill.
             int öff = currentTime - PlayerPrefs.GetInt("TimeLastAdvertisement");
             // Same day: restore the saved state. A later day or a different month: save the
-            // inspector counters as the new day's values. A saved day later than today in the same
-            // month matches neither branch.
+            // inspector counters as the new day's values and start a full countdown. A saved day
+            // later than today in the same month matches neither branch.
             if (System.DateTime.Now.Month - PlayerPrefs.GetInt("Month") == 0)
             {
                 if (System.DateTime.Now.Day - PlayerPrefs.GetInt("Day") == 0)
@@ -103,6 +103,8 @@ public class ManagerQC : MonoBehaviour
             }
             else
             {
+                timeLive = timeWait;
+                PlayerPrefs.SetInt("TimeAdvertisement", timeLive);
                 PlayerPrefs.SetInt("NumberQCDay", numberQCDay);
                 PlayerPrefs.SetInt("NumberQC", numberQC);
                 PlayerPrefs.SetInt("Day", System.DateTime.Now.Day);

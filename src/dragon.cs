@@ -361,9 +361,6 @@ public class dragon : MonoBehaviour
         {
             // The bullet is destroyed before damage is applied, so one bullet counts only once.
             Destroy(collider.gameObject);
-            // Health is zeroed first, so any bullet hit kills the dragon whatever the "gunpow"
-            // value is.
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

@@ -332,9 +332,6 @@ public class finalboss : MonoBehaviour
         if (collider.gameObject.tag == "bullet")
         {
             Destroy(collider.gameObject);
-            // Health is zeroed before damage, so a single bullet kills the boss regardless of
-            // "gunpow".
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

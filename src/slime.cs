@@ -350,7 +350,6 @@ public class slime : MonoBehaviour
         if(collider.gameObject.tag == "bullet")
         {
             Destroy(collider.gameObject);
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

@@ -284,9 +284,6 @@ public class slimechariot : MonoBehaviour
         if (collider.gameObject.tag == "bullet")
         {
             Destroy(collider.gameObject);
-            // Health is zeroed before damage, so any bullet with a non-negative "gunpow" value
-            // reaches the death branch.
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

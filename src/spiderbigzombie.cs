@@ -284,9 +284,6 @@ public class spiderbigzombie : MonoBehaviour
         if (collider.gameObject.tag == "bullet")
         {
             Destroy(collider.gameObject);
-            // Health is set to 0 first, so a bullet whose "gunpow" is zero or more always reaches
-            // the death branch.
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

@@ -68,6 +68,29 @@ public class FightTests
         Assert.True(unit != null);
     }
 
+    [Theory]
+    [InlineData(false, 13, "")]
+    [InlineData(false, 12, "")]
+    [InlineData(true, 4, "hpfinalboss")]
+    [InlineData(true, 3, "hpslime")]
+    [InlineData(true, 1, "hpdragon")]
+    public void BulletTakesOnlyItsPowerFromTheEnemysHealth(bool boss, int index, string hpKey)
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("gunpow", 0.5f));
+        if (hpKey != "") PlayerPrefs.SetFloat(hpKey, 1);
+        GameObject enemy = Object.Instantiate(boss ? game.Boss[index] : game.enemy[index], new Vector3(2, 0), Quaternion.identity);
+        GameObject bulletPrefab = game.gunner.GetComponent<gunner>().bullet;
+        for (int shot = 0; shot < 2; shot++)
+        {
+            Assert.NotEqual("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+            Object.Instantiate(bulletPrefab, enemy.transform.position, Quaternion.identity);
+            Do("wait 0.1");
+        }
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.True(enemy == null);
+    }
+
     [Fact]
     public void BombWalksOverTheLaneAndDropsOnAnEnemyOnce()
     {

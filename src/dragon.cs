@@ -271,7 +271,7 @@ public class dragon : MonoBehaviour
     }
     /// <summary>
     /// Attack sequence: 0.2 s wait, attack animation and fire effects, then damage 1 s later, then
-    /// the flags are reset so scanning resumes.
+    /// the flags are reset so scanning resumes, unless the dragon has died.
     /// </summary>
     IEnumerator delaytoAtk()
     {
@@ -323,6 +323,7 @@ public class dragon : MonoBehaviour
         // Waiting zero seconds still resumes on a later frame, so the reset below happens one
         // frame after the damage.
         yield return new WaitForSeconds(0);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -340,15 +341,15 @@ public class dragon : MonoBehaviour
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;
             Skedragon.loop = false;
             Skedragon.AnimationName = "die";
-            // The object is removed 1 s after the die animation starts; isAtk and checkAtk block
-            // the idle animation and new scans meanwhile.
+            // The object is removed 1 s after the die animation starts; meanwhile isdie turns the
+            // idle branch into the body and collider clean-up, and checkAtk blocks new scans.
             Destroy(gameObject, 1);
         }
     }

@@ -257,7 +257,7 @@ public class finalboss : MonoBehaviour
     }
     /// <summary>
     /// Attack sequence: 0.1 s wait, attack animation, damage 1 s later, then the flags are reset so
-    /// scanning resumes.
+    /// scanning resumes, unless the boss has died.
     /// </summary>
     IEnumerator delaytoAtk()
     {
@@ -297,6 +297,7 @@ public class finalboss : MonoBehaviour
         }
         // A zero-second wait still defers the reset to a later frame.
         yield return new WaitForSeconds(0);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -311,8 +312,8 @@ public class finalboss : MonoBehaviour
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

@@ -269,7 +269,8 @@ public class slime : MonoBehaviour
     }
     /// <summary>
     /// Damage lands 1.1 s after the trigger: 0.1 s to start the animation, then 1 s. A target
-    /// destroyed in that time compares equal to null and is skipped.
+    /// destroyed in that time compares equal to null and is skipped; a slime that died meanwhile
+    /// deals none and does not probe again.
     /// </summary>
     IEnumerator delaytoAtk()
     {
@@ -279,6 +280,7 @@ public class slime : MonoBehaviour
         Skeslime.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1);
+        if (isdie) yield break;
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -310,6 +312,7 @@ public class slime : MonoBehaviour
         }
         // A zero-second wait still defers the reset by one frame.
         yield return new WaitForSeconds(0);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -330,12 +333,12 @@ public class slime : MonoBehaviour
     public void TruMauQuai(float value)
     {
         health -= value;
-        // isAtk stays true and checkAtk false, so neither the idle branch nor probing runs while
-        // the die animation plays.
+        // isdie turns the idle branch into the body and collider clean-up, and checkAtk false stops
+        // probing while the die animation plays.
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

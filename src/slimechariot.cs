@@ -247,8 +247,8 @@ public class slimechariot : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0f);
-        // The flags are only reset while alive, so a unit killed mid-attack keeps isAtk set and
-        // does not walk or probe again before its delayed destroy.
+        // The flags are only reset while alive, so a unit killed mid-attack does not walk or probe
+        // again before its delayed destroy.
         if (health > 0)
         {
             checkFight = false;
@@ -268,8 +268,8 @@ public class slimechariot : MonoBehaviour
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

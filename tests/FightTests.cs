@@ -68,6 +68,7 @@ public class FightTests
         Assert.True(unit != null);
     }
 
+    /// <summary>Each enemy at 1 health (slimechariot and spiderbigzombie store 1 themselves) takes two 0.5 bullets to die.</summary>
     [Theory]
     [InlineData(false, 13, "")]
     [InlineData(false, 12, "")]

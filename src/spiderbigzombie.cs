@@ -268,8 +268,8 @@ public class spiderbigzombie : MonoBehaviour
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;
@@ -284,9 +284,6 @@ public class spiderbigzombie : MonoBehaviour
         if (collider.gameObject.tag == "bullet")
         {
             Destroy(collider.gameObject);
-            // Health is set to 0 first, so a bullet whose "gunpow" is zero or more always reaches
-            // the death branch.
-            health = 0;
             TruMauQuai(PlayerPrefs.GetFloat("gunpow"));
         }
     }

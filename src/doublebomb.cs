@@ -80,8 +80,7 @@ public class doublebomb : MonoBehaviour{
             }
             else if (isdie)
             {
-                // The isdie branch removes the body and collider, but isdie is only ever set to
-                // false in the shown code.
+                // A dead unit loses its body and collider, so bullets pass it while it goes.
                 Destroy(rigi2d);
                 Destroy(gameObject.GetComponent<BoxCollider2D>());
             }
@@ -110,7 +109,7 @@ public class doublebomb : MonoBehaviour{
                 Debug.DrawLine(Start1,target1,Color.green);
             // Any hit sets isAtk, even if no collider carries a known tag; that stops walking
             // while leaving the attack unstarted.
-            if (hits.Length>0){
+            if (hits.Length>0 || hits2.Length>0){
                     checkLineCast1=true;
                     checkLineCast2=false;
                 if(checkLineCast1==true &&checkLineCast2==false){
@@ -277,15 +276,18 @@ public class doublebomb : MonoBehaviour{
 
     /// <summary>
     /// After 0.1 s spawns the burst and schedules this object's removal 0.5 s later; the damage
-    /// step waits 1 s more, so it runs only if the object still exists.
+    /// lands 0.4 s into the burst, before the removal. It stops at once if the unit has died
+    /// during a wait.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie) yield break;
         GameObject objNobom = Instantiate(effectNoBom, this.transform.position, effectNoBom.transform.rotation) as GameObject;
         Destroy(objNobom,0.5f);
         Destroy(gameObject,0.5f);
-        yield return new WaitForSeconds(1f);
+        yield return new WaitForSeconds(0.4f);
+        if (isdie) yield break;
         // The null checks skip targets destroyed while waiting; a destroyed GameObject compares
         // equal to null in Unity.
         if(idplayer==1&&player!=null){
@@ -312,6 +314,7 @@ public class doublebomb : MonoBehaviour{
         }
         // A zero-second wait defers the reset to the next frame.
         yield return new WaitForSeconds(0f);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -330,8 +333,8 @@ public class doublebomb : MonoBehaviour{
       
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             // Clearing checkAtk stops further probes during the 0.5 s before removal.
             checkAtk = false;
             health = 0f;

@@ -104,6 +104,20 @@ public class FightTests
     }
 
     [Fact]
+    public void DoublebombBossOfLevel15BlowsUpAtTheBaseAndHurtsIt()
+    {
+        Start("MapSelect");
+        Do("wait 0.02");
+        Battle(15);
+        Do("wait 1");
+        doublebomb boss = One<doublebomb>();
+        Assert.Equal(40f, boss.dame);
+        Do("wait 40");
+        Assert.True(boss == null);
+        Assert.Equal(800f - 40f, home.instance.healthHome);
+    }
+
+    [Fact]
     public void SunflowerHealsAHurtUnitUpToItsStoredHealth()
     {
         GameSceneControl game = Level1();

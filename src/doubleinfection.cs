@@ -101,7 +101,7 @@ public class doubleinfection : MonoBehaviour {
 
                     // Any hit, tagged or not, sets isAtk and halts walking; only a tagged hit sets
                     // the fight flags that start an attack.
-                    if (hits.Length>0)
+                    if (hits.Length>0 || hits2.Length>0)
                 {
                         checkLineCast1=true;
                         checkLineCast2=false;
@@ -274,16 +274,18 @@ public class doubleinfection : MonoBehaviour {
 
     /// <summary>
     /// Plays the non-looping attack animation, waits 1 s, applies damage once, then re-enables
-    /// probing.
+    /// probing; it stops at once if the enemy has died during a wait.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie) yield break;
         Skedoubleinfection.loop = false;
         Skedoubleinfection.AnimationName = "atk";
         // Re-zeroed because the walk branch may have set velocity during the 0.1 s wait.
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie) yield break;
         // The null checks cover targets destroyed during the wait; Unity's destroyed objects
         // compare equal to null.
         if(idplayer==1&&player!=null){
@@ -310,6 +312,7 @@ public class doubleinfection : MonoBehaviour {
         }
         // Waiting zero seconds pushes the state reset to the next frame.
         yield return new WaitForSeconds(0f);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -328,8 +331,8 @@ public class doubleinfection : MonoBehaviour {
       
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             // Without this, a probe running during the 1 s death delay could start a new attack.
             checkAtk = false;
             health = 0f;

@@ -118,6 +118,41 @@ public class FightTests
     }
 
     [Fact]
+    public void DoubleinfectionStopsAndStrikesABombFlyingAtItsUpperProbe()
+    {
+        Level1();
+        Do("click GameSceneControl.InstallBomb");
+        bomb flying = One<bomb>();
+        Assert.Equal(1.5f, flying.transform.position.y);
+        SkeletonAnimation enemy = Enemy(11, -1, 0).GetComponent<SkeletonAnimation>();
+        bool struck = false;
+        for (int frame = 0; frame < 400 && flying != null; frame++)
+        {
+            Do("wait 0.02");
+            struck |= enemy.AnimationName == "atk";
+        }
+        Assert.True(struck);
+    }
+
+    [Fact]
+    public void DoubleinfectionShotDeadMidStrikeLeavesTheBaseUnhurt()
+    {
+        Level1();
+        GameObject enemy = Enemy(11, -6, 0);
+        SkeletonAnimation look = enemy.GetComponent<SkeletonAnimation>();
+        for (int frame = 0; frame < 400 && look.AnimationName != "atk"; frame++)
+            Do("wait 0.02");
+        Assert.Equal("atk", look.AnimationName);
+        PlayerPrefs.SetFloat("gunpow", 200);
+        Object.Instantiate(GameSceneControl.instance.gunner.GetComponent<gunner>().bullet, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.9");
+        Assert.Equal("die", look.AnimationName);
+        Do("wait 0.2");
+        Assert.True(enemy == null);
+        Assert.Equal(800f, home.instance.healthHome);
+    }
+
+    [Fact]
     public void SunflowerHealsAHurtUnitUpToItsStoredHealth()
     {
         GameSceneControl game = Level1();

@@ -296,11 +296,12 @@ public class butcher : MonoBehaviour
     /// <summary>
     /// The 0.1 s wait comes before "atk" starts, and the impact effect shows at poseffect for 0.2
     /// s. Damage is applied after a further 1 s to the stored enemy, wherever it now is. A
-    /// destroyed target is skipped.
+    /// destroyed target is skipped. A butcher that has died stops here and scans no more.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie) yield break;
         SkeBut.loop = false;
         SkeBut.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
@@ -398,8 +399,9 @@ public class butcher : MonoBehaviour
             if (enemy != null) enemy.GetComponent<doubleinfection>().TruMauQuai(dame);
         }
         // A zero-second wait still resumes on a later frame, so the flags are reset one frame
-        // after the hit.
+        // after the hit, and only for a living butcher.
         yield return new WaitForSeconds(0f);
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -407,13 +409,13 @@ public class butcher : MonoBehaviour
     }
 
     /// <summary>
-    /// On death it calls setSoluongplayer(1), stops scanning, and plays "die" once. It is destroyed
-    /// after 0.8 s so the animation can run, and health is pinned at 0.
+    /// On the first hit that ends it, it calls setSoluongplayer(1), stops scanning, and plays "die"
+    /// once. It is destroyed after 0.8 s so the animation can run, and health is set to 0.
     /// </summary>
     public void TruMauButcher(float value)
     {
         health -= value;
-        if (health <= 0)
+        if (health <= 0 && isdie == false)
         {
             GameSceneControl.instance.setSoluongplayer(1);
             isdie = true;

@@ -31,6 +31,44 @@ public class FightTests
         Assert.True(unit != null);
     }
 
+    /// <summary>Fires the slime boss's shot at a butcher from where it stands.</summary>
+    static void SlimeShotAtButcher(GameSceneControl game, butcher unit) =>
+        Object.Instantiate(game.Boss[3].GetComponent<slime>().bulletSlime, unit.transform.position, Quaternion.identity)
+            .GetComponent<bulletslime>().player = unit.gameObject;
+
+    [Fact]
+    public void ButcherHitTwiceByItsDeathFreesItsSlotOnce()
+    {
+        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("buthp", 5); PlayerPrefs.SetFloat("powslime", 5); });
+        Do("click GameSceneControl.InstallButcher");
+        butcher unit = One<butcher>();
+        SlimeShotAtButcher(game, unit);
+        SlimeShotAtButcher(game, unit);
+        Do("wait 1");
+        Assert.True(unit == null);
+        Assert.Equal(0f, game.numPlayer);
+    }
+
+    [Fact]
+    public void ButcherKilledMidStrikeKeepsItsDieAnimationUntilRemoved()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("powslime", 100));
+        butcher unit = Object.Instantiate(game.butcher, new Vector3(6.5f, 0), Quaternion.identity).GetComponent<butcher>();
+        SkeletonAnimation look = unit.GetComponent<SkeletonAnimation>();
+        for (int frame = 0; frame < 200 && look.AnimationName != "atk"; frame++) Do("wait 0.02");
+        Do("wait 0.5");
+        SlimeShotAtButcher(game, unit);
+        Do("wait 0.1");
+        Assert.Equal("die", look.AnimationName);
+        bool struck = false;
+        for (int frame = 0; frame < 40; frame++)
+        {
+            Do("wait 0.02");
+            struck |= unit != null && look.AnimationName == "atk";
+        }
+        Assert.False(struck);
+    }
+
     [Fact]
     public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
     {

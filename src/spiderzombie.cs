@@ -149,27 +149,27 @@ public class spiderzombie : MonoBehaviour {
     {
         switch (idplayer)
         {
-            // The number of strikes is the target's current health divided by dame, truncated.
-            // With health 10 and dame 4, solan is 2 and the third strike is never made. A target
-            // with less health than dame gives 0 strikes.
-            case 0:solan = (int)(player.gameObject.GetComponent<general>().health / dame);
+            // The number of strikes is the target's current health divided by dame, rounded up.
+            // With health 10 and dame 4, solan is 3, and a target with less health than dame
+            // gets 1 strike.
+            case 0:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<general>().health / dame);
                 healthplayer = player.gameObject.GetComponent<general>().health;
 
                 break;
-            case 1:solan = (int)(player.gameObject.GetComponent<gunner>().health / dame);
+            case 1:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<gunner>().health / dame);
                 healthplayer = player.gameObject.GetComponent<gunner>().health;
 
                 break;
-            case 2:solan = (int)(player.gameObject.GetComponent<butcher>().health / dame);
+            case 2:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<butcher>().health / dame);
                 healthplayer = player.gameObject.GetComponent<butcher>().health;
                 break;
-            case 3:solan = (int)(player.gameObject.GetComponent<bomb>().health / dame);
+            case 3:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<bomb>().health / dame);
                 healthplayer = player.gameObject.GetComponent<bomb>().health;
                 break;
-            case 4:solan = (int)(player.gameObject.GetComponent<tankerpotato>().health / dame);
+            case 4:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<tankerpotato>().health / dame);
                 healthplayer = player.gameObject.GetComponent<tankerpotato>().health;
                 break;
-            case 5:solan = (int)(player.gameObject.GetComponent<sunflower>().health / dame);
+            case 5:solan = (int)System.Math.Ceiling(player.gameObject.GetComponent<sunflower>().health / dame);
                 healthplayer = player.gameObject.GetComponent<sunflower>().health;
                 break;
 
@@ -180,60 +180,59 @@ public class spiderzombie : MonoBehaviour {
         while (solan > 0)
         {
             yield return new WaitForSeconds(0.8f);
+            if (isdie) yield break;
             Skespiderzombie.AnimationName = "atk";
             yield return new WaitForSeconds(0.5f);
+            if (isdie) yield break;
             solan--;
              if (player != null)
                 {
                   switch(idplayer) { 
                         case 0:
-                            // Damage goes through the static instance of the target type, not the
-                            // component found by the ray, so with several units of one type the
-                            // last one to run its Awake takes the hit.
-                            general.instance.TruMauGen(dame);
-                            Debug.Log("Mau general " + general.instance.health);
-                            if(general.instance.health <= 0.0f)
+                            player.GetComponent<general>().TruMauGen(dame);
+                            Debug.Log("Mau general " + player.GetComponent<general>().health);
+                            if(player.GetComponent<general>().health <= 0.0f)
                             {
                                 solan = 0;
                             }
 
                             break;
                         case 1:
-                           gunner.instance.TruMauGun(dame);
-                            Debug.Log("Mau gunner " + gunner.instance.health);
-                            if (gunner.instance.health <= 0.0f)
+                           player.GetComponent<gunner>().TruMauGun(dame);
+                            Debug.Log("Mau gunner " + player.GetComponent<gunner>().health);
+                            if (player.GetComponent<gunner>().health <= 0.0f)
                             {
                                 solan = 0;
                             }
                             break;
                         case 2:
-                            butcher.instance.TruMauButcher(dame);
-                            Debug.Log("Mau butcher " + butcher.instance.health);
-                            if (butcher.instance.health <= 0.0f)
+                            player.GetComponent<butcher>().TruMauButcher(dame);
+                            Debug.Log("Mau butcher " + player.GetComponent<butcher>().health);
+                            if (player.GetComponent<butcher>().health <= 0.0f)
                             {
                                 solan = 0;
                             }
                             break;
                         case 3:
-                            bomb.instance.TruMauBomb(dame);
-                            Debug.Log("Mau bomb " + bomb.instance.health);
-                            if (bomb.instance.health <= 0.0f)
+                            player.GetComponent<bomb>().TruMauBomb(dame);
+                            Debug.Log("Mau bomb " + player.GetComponent<bomb>().health);
+                            if (player.GetComponent<bomb>().health <= 0.0f)
                             {
                                 solan = 0;
                             }
                             break;
                         case 4:
-                            tankerpotato.instance.TruMauTanker(dame);
-                            Debug.Log("Mau tanker " + tankerpotato.instance.health);
-                            if (tankerpotato.instance.health <= 0.0f)
+                            player.GetComponent<tankerpotato>().TruMauTanker(dame);
+                            Debug.Log("Mau tanker " + player.GetComponent<tankerpotato>().health);
+                            if (player.GetComponent<tankerpotato>().health <= 0.0f)
                             {
                                 solan = 0;
                             }
                             break;
                         case 5:
-                            sunflower.instance.TruMauSunFlower(dame);
-                            Debug.Log("Mau flower " + sunflower.instance.health);
-                            if (sunflower.instance.health <= 0.0f)
+                            player.GetComponent<sunflower>().TruMauSunFlower(dame);
+                            Debug.Log("Mau flower " + player.GetComponent<sunflower>().health);
+                            if (player.GetComponent<sunflower>().health <= 0.0f)
                             {
                                 solan = 0;
                             }

@@ -70,6 +70,35 @@ public class FightTests
     }
 
     [Fact]
+    public void SpiderzombieKillsTheSunflowerItFindsNotAnotherOne()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("hpsun", 2.5f));
+        sunflower found = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        sunflower other = Object.Instantiate(game.flower, new Vector3(-5, -3), Quaternion.identity).GetComponent<sunflower>();
+        Enemy(14, -2, 0);
+        Do("wait 8");
+        Assert.True(found == null);
+        Assert.Equal(2.5f, other.health);
+    }
+
+    [Fact]
+    public void SpiderzombieShotDeadMidFightStrikesNoMore()
+    {
+        GameSceneControl game = Level1();
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        GameObject enemy = Enemy(14, -2, 0);
+        for (int frame = 0; frame < 300 && flower.health == 40f; frame++) Do("wait 0.02");
+        Object.Instantiate(game.gunner.GetComponent<gunner>().bullet, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.1");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.True(enemy == null);
+        Assert.Equal(39f, flower.health);
+    }
+
+    [Fact]
     public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
     {
         GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("butpow", 20); PlayerPrefs.SetFloat("buthp", 40); });

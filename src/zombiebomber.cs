@@ -155,16 +155,14 @@ public class zombiebomber : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The object is queued for destruction 0.5 s ahead, in the same frame as the 0.5 s wait.
-	/// Destroy takes effect only after this wait ends, so whether damage lands depends on frame
-	/// timing.
+	/// The blast shows 0.1 s after the trigger; 0.5 s later the damage lands and the object is
+	/// removed.
 	/// </summary>
 	IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
 		GameObject objNobom = Instantiate (effectnobombzombie, transform.position, effectnobombzombie.transform.rotation);
 		Destroy(objNobom,0.5f);
-		Destroy(this.gameObject,0.5f);
 		yield return new WaitForSeconds(0.5f);
 		if (idplayer == 1 && player!=null)
 		{
@@ -192,6 +190,7 @@ public class zombiebomber : MonoBehaviour {
 		{
 			player.GetComponent<home>().TruMauHome(dame);
 		}
+		Destroy(this.gameObject);
 		yield return new WaitForSeconds (0.5f);
 	}
 	/// <summary>

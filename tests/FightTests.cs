@@ -99,6 +99,16 @@ public class FightTests
     }
 
     [Fact]
+    public void ZombiebomberBlowsUpAtTheBaseAndDamagesIt()
+    {
+        Level1();
+        GameObject enemy = Enemy(7, -6, 0);
+        Do("wait 6");
+        Assert.True(enemy == null);
+        Assert.Equal(800f - 10f, home.instance.healthHome);
+    }
+
+    [Fact]
     public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
     {
         GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("butpow", 20); PlayerPrefs.SetFloat("buthp", 40); });

@@ -146,8 +146,6 @@ public class brutaldog : MonoBehaviour
             }
             else
             {
-                // checkHit is not cleared here, so an empty probe does not cancel a pending repeat
-                // attack.
                 isFight = false;
                 checkFight = false;
                 isAtk = false;
@@ -209,15 +207,13 @@ public class brutaldog : MonoBehaviour
             player.GetComponent<home>().TruMauHome(dame);
         }
         yield return new WaitForSeconds(0);
-        // Only a living dog re-arms. checkHit is left set, so the next probe starts another attack
-        // on the stored target even if that probe finds nothing.
+        // Only a living dog re-arms; the next probe decides whether it attacks again.
         if (health > 0)
         {
             checkFight = false;
             isFight = false;
             isAtk = false;
             checkAtk = true;
-            checkHit = true;
         }
     }
     

@@ -225,7 +225,6 @@ public class spider : MonoBehaviour {
 			isFight = false; 
 			isAtk = false; 
 			checkAtk = true;
-			checkHit = true;
 			player = null;
 		}
 	}

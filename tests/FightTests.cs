@@ -108,6 +108,27 @@ public class FightTests
         Assert.Equal(800f - 10f, home.instance.healthHome);
     }
 
+    [Theory]
+    [InlineData(1)]
+    [InlineData(3)]
+    public void EnemyWalksOnWithoutStrikingOnceItsTargetIsGone(int index)
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("hpsun", 10));
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        GameObject enemy = Enemy(index, -2, 0);
+        Do("wait 4");
+        Assert.True(flower == null);
+        float x = enemy.transform.position.x;
+        bool struck = false;
+        for (int frame = 0; frame < 100; frame++)
+        {
+            Do("wait 0.02");
+            struck |= enemy.GetComponent<SkeletonAnimation>().AnimationName == "atk";
+        }
+        Assert.False(struck);
+        Assert.Equal(x - 0.8f, enemy.transform.position.x, 1);
+    }
+
     [Fact]
     public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
     {

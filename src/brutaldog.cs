@@ -174,6 +174,7 @@ public class brutaldog : MonoBehaviour
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie) yield break;
         Skebrudog.loop = false;
         Skebrudog.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
@@ -221,11 +222,12 @@ public class brutaldog : MonoBehaviour
     public void TruMauQuai(float value)
     {
         health -= value;
-        if (health <= 0)
+        if (health <= 0 && !isdie)
         {
-            isdie = false;
-            // Keeps the idle branch from resuming the walk while the die animation plays.
-            isAtk = true;
+            isdie = true;
+            // isdie keeps the idle branch from resuming the walk; with isAtk clear the next physics
+            // step removes the body and collider while the die animation plays.
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

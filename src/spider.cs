@@ -177,11 +177,12 @@ public class spider : MonoBehaviour {
 
 	/// <summary>
 	/// Windup of 0.1 s, then the attack animation, then damage 1 s later; the target is
-	/// null-checked because it may be destroyed meanwhile.
+	/// null-checked because it may be destroyed meanwhile. A spider that dies in the windup stops.
 	/// </summary>
 	IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
+		if (isdie) yield break;
 		rigi2d.velocity = Vector2.zero;
 		SkeSpi.loop = false;
 		SkeSpi.AnimationName = "atk";
@@ -230,16 +231,16 @@ public class spider : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Subtracts damage and clamps health at 0; death plays the "die" animation and removes the
-	/// object after 1 s.
+	/// Subtracts damage; the hit that kills sets health to 0, plays the "die" animation and removes
+	/// the object after 1 s. The next physics step removes its body and collider.
 	/// </summary>
 	public void TruMauQuai(float value)
 	{
 		health -= value;
-		if (health <= 0) 
+		if (health <= 0 && !isdie) 
 		{
 			isdie = true;
-			isAtk = true;
+			isAtk = false;
 			checkAtk = false;
 			health = 0;
 			rigi2d.velocity = Vector2.zero;

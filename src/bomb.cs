@@ -401,8 +401,9 @@ public class bomb : MonoBehaviour
     }
   
     /// <summary>
-    /// Death clears checkAtk so no new scan starts. It removes the rigidbody and box collider so
-    /// nothing moves or hits the body, and destroys the object after 1 s. Health is pinned at 0.
+    /// Death clears checkAtk so no new scan starts and sets isAtk so the walk block stops. It
+    /// removes the rigidbody and box collider so nothing moves or hits the body, and destroys the
+    /// object after 1 s. Health is pinned at 0.
     /// </summary>
     public void TruMauBomb(float value)
     {
@@ -410,6 +411,7 @@ public class bomb : MonoBehaviour
         if (health <= 0)
         {
             checkAtk = false;
+            isAtk = true;
             SkeBomb.loop = false;
             Destroy(rigi2d);
             Destroy(gameObject.GetComponent<BoxCollider2D>());

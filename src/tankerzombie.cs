@@ -159,11 +159,12 @@ public class tankerzombie : MonoBehaviour {
 	}
 	/// <summary>
 	/// Half a second into the stance, damage equal to the defender's dame is applied to itself, for
-	/// defenders 1 to 4 only; after 1 s the probe is re-armed.
+	/// defenders 1 to 4 only; after 1 s the probe is re-armed. A tanker that has died stops.
 	/// </summary>
 	IEnumerator delaytoDef()
 	{
 		yield return new WaitForSeconds(0.1f);
+		if (isdie) yield break;
 		rigi2d.velocity = Vector2.zero;
 		Sketankerzombie.loop = false;
 		Sketankerzombie.AnimationName = "stance";
@@ -193,8 +194,9 @@ public class tankerzombie : MonoBehaviour {
 		if (idplayer == 7 )
 		{
 		}
-		// Re-arms even when dead, so the probe keeps running until the object is destroyed.
+		// Only a living tanker re-arms.
 		yield return new WaitForSeconds(1f);
+		if (isdie) yield break;
 		checkFight = false;
 		isFight = false; 
 		isAtk = false; 
@@ -210,7 +212,7 @@ public class tankerzombie : MonoBehaviour {
 	}
 	/// <summary>
 	/// Death removes the Rigidbody2D right away, so FixedUpdate must stay clear of rigi2d
-	/// afterwards.
+	/// afterwards; with isAtk clear the next physics step removes the collider.
 	/// </summary>
 	public void TruMauTanker(float value)
 	{
@@ -219,6 +221,7 @@ public class tankerzombie : MonoBehaviour {
 		if (health <= 0) 
 		{
 			isdie = true;
+			isAtk = false;
 			checkAtk = false;
 			Sketankerzombie.loop = false;
 			Sketankerzombie.AnimationName = "die";

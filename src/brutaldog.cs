@@ -146,8 +146,6 @@ public class brutaldog : MonoBehaviour
             }
             else
             {
-                // checkHit is not cleared here, so an empty probe does not cancel a pending repeat
-                // attack.
                 isFight = false;
                 checkFight = false;
                 isAtk = false;
@@ -176,6 +174,7 @@ public class brutaldog : MonoBehaviour
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie) yield break;
         Skebrudog.loop = false;
         Skebrudog.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
@@ -209,15 +208,13 @@ public class brutaldog : MonoBehaviour
             player.GetComponent<home>().TruMauHome(dame);
         }
         yield return new WaitForSeconds(0);
-        // Only a living dog re-arms. checkHit is left set, so the next probe starts another attack
-        // on the stored target even if that probe finds nothing.
+        // Only a living dog re-arms; the next probe decides whether it attacks again.
         if (health > 0)
         {
             checkFight = false;
             isFight = false;
             isAtk = false;
             checkAtk = true;
-            checkHit = true;
         }
     }
     
@@ -225,11 +222,12 @@ public class brutaldog : MonoBehaviour
     public void TruMauQuai(float value)
     {
         health -= value;
-        if (health <= 0)
+        if (health <= 0 && !isdie)
         {
-            isdie = false;
-            // Keeps the idle branch from resuming the walk while the die animation plays.
-            isAtk = true;
+            isdie = true;
+            // isdie keeps the idle branch from resuming the walk; with isAtk clear the next physics
+            // step removes the body and collider while the die animation plays.
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

@@ -31,6 +31,104 @@ public class FightTests
         Assert.True(unit != null);
     }
 
+    /// <summary>Fires the slime boss's shot at a butcher from where it stands.</summary>
+    static void SlimeShotAtButcher(GameSceneControl game, butcher unit) =>
+        Object.Instantiate(game.Boss[3].GetComponent<slime>().bulletSlime, unit.transform.position, Quaternion.identity)
+            .GetComponent<bulletslime>().player = unit.gameObject;
+
+    [Fact]
+    public void ButcherHitTwiceByItsDeathFreesItsSlotOnce()
+    {
+        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("buthp", 5); PlayerPrefs.SetFloat("powslime", 5); });
+        Do("click GameSceneControl.InstallButcher");
+        butcher unit = One<butcher>();
+        SlimeShotAtButcher(game, unit);
+        SlimeShotAtButcher(game, unit);
+        Do("wait 1");
+        Assert.True(unit == null);
+        Assert.Equal(0f, game.numPlayer);
+    }
+
+    [Fact]
+    public void ButcherKilledMidStrikeKeepsItsDieAnimationUntilRemoved()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("powslime", 100));
+        butcher unit = Object.Instantiate(game.butcher, new Vector3(6.5f, 0), Quaternion.identity).GetComponent<butcher>();
+        SkeletonAnimation look = unit.GetComponent<SkeletonAnimation>();
+        for (int frame = 0; frame < 200 && look.AnimationName != "atk"; frame++) Do("wait 0.02");
+        Do("wait 0.5");
+        SlimeShotAtButcher(game, unit);
+        Do("wait 0.1");
+        Assert.Equal("die", look.AnimationName);
+        bool struck = false;
+        for (int frame = 0; frame < 40; frame++)
+        {
+            Do("wait 0.02");
+            struck |= unit != null && look.AnimationName == "atk";
+        }
+        Assert.False(struck);
+    }
+
+    [Fact]
+    public void SpiderzombieKillsTheSunflowerItFindsNotAnotherOne()
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("hpsun", 2.5f));
+        sunflower found = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        sunflower other = Object.Instantiate(game.flower, new Vector3(-5, -3), Quaternion.identity).GetComponent<sunflower>();
+        Enemy(14, -2, 0);
+        Do("wait 8");
+        Assert.True(found == null);
+        Assert.Equal(2.5f, other.health);
+    }
+
+    [Fact]
+    public void SpiderzombieShotDeadMidFightStrikesNoMore()
+    {
+        GameSceneControl game = Level1();
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        GameObject enemy = Enemy(14, -2, 0);
+        for (int frame = 0; frame < 300 && flower.health == 40f; frame++) Do("wait 0.02");
+        Object.Instantiate(game.gunner.GetComponent<gunner>().bullet, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.1");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.Equal("die", enemy.GetComponent<SkeletonAnimation>().AnimationName);
+        Do("wait 1");
+        Assert.True(enemy == null);
+        Assert.Equal(39f, flower.health);
+    }
+
+    [Fact]
+    public void ZombiebomberBlowsUpAtTheBaseAndDamagesIt()
+    {
+        Level1();
+        GameObject enemy = Enemy(7, -6, 0);
+        Do("wait 6");
+        Assert.True(enemy == null);
+        Assert.Equal(800f - 10f, home.instance.healthHome);
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(3)]
+    public void EnemyWalksOnWithoutStrikingOnceItsTargetIsGone(int index)
+    {
+        GameSceneControl game = Level1(() => PlayerPrefs.SetFloat("hpsun", 10));
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-5, 0), Quaternion.identity).GetComponent<sunflower>();
+        GameObject enemy = Enemy(index, -2, 0);
+        Do("wait 4");
+        Assert.True(flower == null);
+        float x = enemy.transform.position.x;
+        bool struck = false;
+        for (int frame = 0; frame < 100; frame++)
+        {
+            Do("wait 0.02");
+            struck |= enemy.GetComponent<SkeletonAnimation>().AnimationName == "atk";
+        }
+        Assert.False(struck);
+        Assert.Equal(x - 0.8f, enemy.transform.position.x, 1);
+    }
+
     [Fact]
     public void ButcherStrikesTheEnemyItsProbeFindsAndSlimeShotsHurtIt()
     {

@@ -155,15 +155,16 @@ public class zombiebomber : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// The blast shows 0.1 s after the trigger; 0.5 s later the damage lands and the object is
-	/// removed.
+	/// The blast shows 0.1 s after the trigger and the object is removed 0.5 s later; the damage
+	/// lands 0.4 s into the blast, before the removal.
 	/// </summary>
 	IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
 		GameObject objNobom = Instantiate (effectnobombzombie, transform.position, effectnobombzombie.transform.rotation);
 		Destroy(objNobom,0.5f);
-		yield return new WaitForSeconds(0.5f);
+		Destroy(this.gameObject,0.5f);
+		yield return new WaitForSeconds(0.4f);
 		if (idplayer == 1 && player!=null)
 		{
 			player.GetComponent<general>().TruMauGen(dame);
@@ -190,7 +191,6 @@ public class zombiebomber : MonoBehaviour {
 		{
 			player.GetComponent<home>().TruMauHome(dame);
 		}
-		Destroy(this.gameObject);
 		yield return new WaitForSeconds (0.5f);
 	}
 	/// <summary>

@@ -299,15 +299,23 @@ public class brutalzombie : MonoBehaviour
     /// <summary>
     /// 0.1 s wind-up, then the "atk" animation, and damage 1 s later to whatever player still
     /// exists, since the target may be destroyed during the wait. Ids 4 and 5 only clear isAtk, and
-    /// ids 6 and 7 take no damage here.
+    /// ids 6 and 7 take no damage here. A zombie that died during a wait stops there.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         Skebrutal.loop = false;
         Skebrutal.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie)
+        {
+            yield break;
+        }
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -331,6 +339,10 @@ public class brutalzombie : MonoBehaviour
         // WaitForSeconds(0) resumes on a later frame, so the flags reset one frame after the
         // damage.
         yield return new WaitForSeconds(0f);
+        if (isdie)
+        {
+            yield break;
+        }
         checkFight = false;
         isFight = false;
         isAtk = false;
@@ -340,16 +352,17 @@ public class brutalzombie : MonoBehaviour
     }
 
     /// <summary>
-    /// On death isAtk stays true and checkAtk false, so no new checks or idle pose run. The object
-    /// lives 1 s more for the "die" animation, and health is clamped at 0.
+    /// On death isdie is set and checkAtk cleared, so no new checks or idle pose run and
+    /// FixedUpdate removes the body and collider. The object lives 1 s more for the "die"
+    /// animation, and health is clamped at 0.
     /// </summary>
     public void TruMauQuai(float value)
     {
         health = health - value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

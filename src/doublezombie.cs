@@ -256,15 +256,23 @@ public class doublezombie : MonoBehaviour
 	/// <summary>
 	/// Waits 0.1 s, starts the non-looping "atk" animation, then deals damage 1 s later at the end
 	/// of the swing. The null checks cover a target destroyed during the wait. Ids 4 and 5 deal no
-	/// damage, and 6 has no branch.
+	/// damage, and 6 has no branch. A zombie that died during a wait stops there.
 	/// </summary>
 	private IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.Skedoublezombie.loop = false;
 		this.Skedoublezombie.AnimationName = "atk";
 		this.rigi2d.velocity = Vector2.zero;
 		yield return new WaitForSeconds(1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		if (this.idplayer == 1 && this.player != null)
 		{
 			this.player.GetComponent<general>().TruMauGen(this.dame);
@@ -291,6 +299,10 @@ public class doublezombie : MonoBehaviour
 		}
 		// A zero wait resumes on the next frame, and only then are the scan flags restored.
 		yield return new WaitForSeconds(0f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.checkFight = false;
 		this.isFight = false;
 		this.isAtk = false;
@@ -301,16 +313,17 @@ public class doublezombie : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Health is clamped to 0 on death. isAtk stays true and checkAtk false, so the dying zombie
-	/// neither walks nor scans while "die" plays for the 1 s before destruction.
+	/// Health is clamped to 0 on death. isdie is set and checkAtk cleared, so the dying zombie
+	/// neither walks nor scans, and FixedUpdate removes its body and collider while "die" plays for
+	/// the 1 s before destruction.
 	/// </summary>
 	public void TruMauQuai(float value)
 	{
 		this.health -= value;
 		if (this.health <= 0f)
 		{
-			this.isdie = false;
-			this.isAtk = true;
+			this.isdie = true;
+			this.isAtk = false;
 			this.checkAtk = false;
 			this.health = 0f;
 			this.rigi2d.velocity = Vector2.zero;

@@ -244,15 +244,24 @@ public class fourarmzombie : MonoBehaviour
 
 	/// <summary>
 	/// Damage lands 1.1 s after the attack starts. The null checks cover a target destroyed
-	/// meanwhile. Ids 4 and 5 deal nothing, and 6 has no branch.
+	/// meanwhile. Ids 4 and 5 deal nothing, and 6 has no branch. A zombie that died during a wait
+	/// stops there.
 	/// </summary>
 	private IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.Ske4arm.loop = false;
 		this.Ske4arm.AnimationName = "atk";
 		this.rigi2d.velocity = Vector2.zero;
 		yield return new WaitForSeconds(1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		if (this.idplayer == 1 && this.player != null)
 		{
 			this.player.GetComponent<general>().TruMauGen(this.dame);
@@ -279,6 +288,10 @@ public class fourarmzombie : MonoBehaviour
 		}
 		// Waits one frame before re-enabling scanning.
 		yield return new WaitForSeconds(0f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.checkFight = false;
 		this.isFight = false;
 		this.isAtk = false;
@@ -290,15 +303,15 @@ public class fourarmzombie : MonoBehaviour
 
 	/// <summary>
 	/// At zero or below, health clamps to 0, the zombie stops and plays "die", and it is destroyed
-	/// after 1 s. Further hits still run this method.
+	/// after 1 s. isdie lets FixedUpdate remove its body and collider, so later bullets pass.
 	/// </summary>
 	public void TruMauQuai(float value)
 	{
 		this.health -= value;
 		if (this.health <= 0f)
 		{
-			this.isdie = false;
-			this.isAtk = true;
+			this.isdie = true;
+			this.isAtk = false;
 			this.checkAtk = false;
 			this.health = 0f;
 			this.rigi2d.velocity = Vector2.zero;

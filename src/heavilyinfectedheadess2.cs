@@ -299,16 +299,24 @@ public class heavilyinfectedheadess2 : MonoBehaviour
   
     /// <summary>
     /// The attack waits 0.1 s, plays "atk" once, then applies damage 1 s later. The total is about
-    /// 1.1 s from detection to damage.
+    /// 1.1 s from detection to damage. An enemy that died during a wait stops there.
     /// </summary>
     private IEnumerator delaytoAtk()
     {
 
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         Skeheavily.loop = false;
         Skeheavily.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie)
+        {
+            yield break;
+        }
 
         if (idplayer == 1)
         {
@@ -361,6 +369,10 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0f);
+        if (isdie)
+        {
+            yield break;
+        }
 
         // Resetting the flags and checkAtk re-enables probing and walking for the next cycle.
         checkFight = false;
@@ -373,16 +385,17 @@ public class heavilyinfectedheadess2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Applies damage. At or below zero, health is clamped to 0. isAtk and checkAtk freeze movement
-    /// and probing, and destruction is delayed 1 s so "die" can play.
+    /// Applies damage. At or below zero, health is clamped to 0. isdie stops movement and lets
+    /// FixedUpdate remove the body and collider, checkAtk stops probing, and destruction is delayed
+    /// 1 s so "die" can play.
     /// </summary>
     public void TruMauQuai(float value)
     {
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

@@ -281,16 +281,25 @@ public class kingzombie : MonoBehaviour
     /// <summary>
     /// Timeline after the trigger: at 0.1 s the projectile coroutine starts and the animation
     /// begins, at 0.2 s the projectile spawns, and at 1.1 s direct damage is applied. Unity's null
-    /// check is also true for destroyed objects, so a target lost meanwhile takes no damage.
+    /// check is also true for destroyed objects, so a target lost meanwhile takes no damage. A
+    /// boss that died during a wait stops there and fires nothing.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         StartCoroutine(CreateBullet());
         Skeking.loop = false;
         Skeking.AnimationName = "atk2";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1);
+        if (isdie)
+        {
+            yield break;
+        }
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -337,6 +346,10 @@ public class kingzombie : MonoBehaviour
     IEnumerator CreateBullet()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         GameObject objbullet = Instantiate(bulletKing, posFire.position, bulletKing.transform.rotation);
         objbullet.GetComponent<bulletKing>().player = player;
         objbullet.GetComponent<bulletKing>().Kingzombie = this.gameObject;
@@ -360,7 +373,7 @@ public class kingzombie : MonoBehaviour
             Skeking.loop = false;
             Skeking.AnimationName = "die";
             // Disabling this component stops FixedUpdate and so all further probing. Coroutines
-            // already started are not stopped by this.
+            // already started are not stopped by this; they stop on isdie.
             gameObject.GetComponent<kingzombie>().enabled = false;
             isAtk = false;
             checkAtk = false;

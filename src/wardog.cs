@@ -253,12 +253,20 @@ public class wardog : MonoBehaviour {
     IEnumerator delaytoAtk()
     {
         // Only one strike is made per probe: 0.1 seconds, then the attack animation, then one
-        // second before the damage lands.
+        // second before the damage lands. A dog that died during a wait stops there.
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         Skewardog.loop = false;
         Skewardog.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie)
+        {
+            yield break;
+        }
         // The null checks skip damage when the target was destroyed during the wait.
         if (idplayer == 1&&player!=null)
         {
@@ -287,6 +295,10 @@ public class wardog : MonoBehaviour {
             player.GetComponent<home>().TruMauHome(dame);
         }
         yield return new WaitForSeconds(0);
+        if (isdie)
+        {
+            yield break;
+        }
         // Reset so the next probe, at most timewaiting seconds later, can pick a target again.
         checkFight = false;
         isFight = false;
@@ -297,14 +309,14 @@ public class wardog : MonoBehaviour {
     }
     public void TruMauQuai(float value)
     {
-        // Death stops probing through checkAtk and keeps isAtk set so the walk block never
-        // restarts. The body and collider are left in place, so bullets can still hit during the
-        // one second before removal.
+        // Death stops probing through checkAtk and sets isdie so the walk never restarts; the
+        // next FixedUpdate removes the body and collider, so bullets pass during the one second
+        // before removal.
         health = health - value;
         if (health <= 0.0f)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0.0f;
             rigi2d.velocity = Vector2.zero;

@@ -153,6 +153,43 @@ public class FightTests
     }
 
     [Theory]
+    [InlineData(false, 0, "4armszombie")]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
+    [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
+    public void BossKilledMidStrikeStaysDeadStrikesNoMoreAndLetsBulletsPass(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() =>
+        {
+            PlayerPrefs.SetFloat("pow" + stats, 5);
+            PlayerPrefs.SetFloat("hp" + stats, 10);
+            PlayerPrefs.SetFloat("butpow", 0);
+            PlayerPrefs.SetFloat("buthp", 100);
+            PlayerPrefs.SetFloat("gunpow", 10);
+        });
+        butcher unit = Object.Instantiate(game.butcher, new Vector3(-3, 0), Quaternion.identity).GetComponent<butcher>();
+        GameObject enemy = Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        SkeletonAnimation look = enemy.GetComponent<SkeletonAnimation>();
+        for (int frame = 0; frame < 300 && look.AnimationName?.StartsWith("atk") != true; frame++)
+            Do("wait 0.02");
+        Assert.StartsWith("atk", look.AnimationName);
+        Do("wait 0.7");
+        GameObject bulletPrefab = game.gunner.GetComponent<gunner>().bullet;
+        Object.Instantiate(bulletPrefab, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.02");
+        Assert.Equal("die", look.AnimationName);
+        float health = unit.health;
+        Do("wait 0.5");
+        GameObject later = Object.Instantiate(bulletPrefab, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.1");
+        Assert.Equal("die", look.AnimationName);
+        Assert.Equal(health, unit.health);
+        Assert.True(later != null);
+    }
+
+    [Theory]
     [InlineData(1, "zombie")]
     [InlineData(2, "bodyslamzombie")]
     [InlineData(4, "demonhand")]

@@ -299,7 +299,7 @@ public class brutalzombie : MonoBehaviour
     /// <summary>
     /// 0.1 s wind-up, then the "atk" animation, and damage 1 s later to whatever player still
     /// exists, since the target may be destroyed during the wait. Ids 4 and 5 only clear isAtk, and
-    /// ids 6 and 7 take no damage here. A zombie that died during a wait stops there.
+    /// id 7 takes no damage here. A zombie that died during a wait stops there.
     /// </summary>
     IEnumerator delaytoAtk()
     {
@@ -335,6 +335,10 @@ public class brutalzombie : MonoBehaviour
         if (idplayer == 5 && player != null)
         {
             isAtk = false;
+        }
+        if (idplayer == 6 && player != null)
+        {
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
         }
         // WaitForSeconds(0) resumes on a later frame, so the flags reset one frame after the
         // damage.

@@ -256,7 +256,7 @@ public class doublezombie : MonoBehaviour
 	/// <summary>
 	/// Waits 0.1 s, starts the non-looping "atk" animation, then deals damage 1 s later at the end
 	/// of the swing. The null checks cover a target destroyed during the wait. Ids 4 and 5 deal no
-	/// damage, and 6 has no branch. A zombie that died during a wait stops there.
+	/// damage. A zombie that died during a wait stops there.
 	/// </summary>
 	private IEnumerator delaytoAtk()
 	{
@@ -292,6 +292,10 @@ public class doublezombie : MonoBehaviour
 		if (this.idplayer == 5 && this.player != null)
 		{
 			this.isAtk = false;
+		}
+		if (this.idplayer == 6 && this.player != null)
+		{
+			this.player.GetComponent<sunflower>().TruMauSunFlower(this.dame);
 		}
 		if (this.idplayer == 7 && this.player != null)
 		{

@@ -244,8 +244,8 @@ public class fourarmzombie : MonoBehaviour
 
 	/// <summary>
 	/// Damage lands 1.1 s after the attack starts. The null checks cover a target destroyed
-	/// meanwhile. Ids 4 and 5 deal nothing, and 6 has no branch. A zombie that died during a wait
-	/// stops there.
+	/// meanwhile. Ids 4 and 5 deal nothing, and 6 strikes the sunflower. A zombie that died during
+	/// a wait stops there.
 	/// </summary>
 	private IEnumerator delaytoAtk()
 	{
@@ -281,6 +281,10 @@ public class fourarmzombie : MonoBehaviour
 		if (this.idplayer == 5 && this.player != null)
 		{
 			this.isAtk = false;
+		}
+		if (this.idplayer == 6 && this.player != null)
+		{
+			this.player.GetComponent<sunflower>().TruMauSunFlower(this.dame);
 		}
 		if (this.idplayer == 7 && this.player != null)
 		{

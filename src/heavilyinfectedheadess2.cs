@@ -361,6 +361,14 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
         }
 
+        if (idplayer == 6)
+        {
+            if (player != null)
+            {
+                player.GetComponent<sunflower>().TruMauSunFlower(dame);
+            }
+        }
+
         if (idplayer == 7)
         {
             if (player != null)

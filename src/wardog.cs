@@ -280,8 +280,7 @@ public class wardog : MonoBehaviour {
         {
             player.GetComponent<butcher>().TruMauButcher(dame);
         }
-        // Ids 4 and 5 deal no damage here; only isAtk is cleared. Id 6 has no branch and deals
-        // none either.
+        // Ids 4 and 5 deal no damage here; only isAtk is cleared.
         if(idplayer == 4 && player != null)
         {
             isAtk = false;
@@ -289,6 +288,10 @@ public class wardog : MonoBehaviour {
         if(idplayer == 5 && player != null)
         {
             isAtk = false;
+        }
+        if (idplayer == 6 && player != null)
+        {
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
         }
         if (idplayer == 7&&player!=null)
         {

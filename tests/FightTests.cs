@@ -190,6 +190,21 @@ public class FightTests
     }
 
     [Theory]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
+    [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    public void BossStrikesASunflowerInItsWay(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("pow" + stats, 5); PlayerPrefs.SetFloat("hp" + stats, 100); });
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-3, 0), Quaternion.identity).GetComponent<sunflower>();
+        float health = flower.health;
+        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Do("wait 6");
+        Assert.True(flower.health < health);
+    }
+
+    [Theory]
     [InlineData(1, "zombie")]
     [InlineData(2, "bodyslamzombie")]
     [InlineData(4, "demonhand")]

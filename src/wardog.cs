@@ -91,10 +91,10 @@ public class wardog : MonoBehaviour {
             Debug.DrawLine(pointer, pointer2, Color.green);
             Debug.DrawLine(pointer3, pointer4, Color.green);
             
-                // Any collider on the lower line sets isAtk, even when no tag below matches, so
+                // Any collider on either line sets isAtk, even when no tag below matches, so
                 // the unit stops walking. Without a match checkHit stays false and checkAtk stays
                 // true, and the next probe can clear it.
-                if (hits.Length > 0)
+                if (hits.Length > 0 || hits2.Length > 0)
                 {
                 checkLineCast1 = true;
                 checkLineCast2 = false;

@@ -205,6 +205,23 @@ public class FightTests
     }
 
     [Theory]
+    [InlineData(false, 4, "wardog")]
+    public void BossStrikesATargetOnlyItsUpperProbeMeets(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() =>
+        {
+            PlayerPrefs.SetFloat("pow" + stats, 5);
+            PlayerPrefs.SetFloat("hp" + stats, 100);
+            PlayerPrefs.SetFloat("butpow", 0);
+            PlayerPrefs.SetFloat("buthp", 100);
+        });
+        butcher tall = Object.Instantiate(game.butcher, new Vector3(-3, 1), Quaternion.identity).GetComponent<butcher>();
+        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Do("wait 6");
+        Assert.True(tall.health < 100f);
+    }
+
+    [Theory]
     [InlineData(1, "zombie")]
     [InlineData(2, "bodyslamzombie")]
     [InlineData(4, "demonhand")]

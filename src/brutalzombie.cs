@@ -122,16 +122,16 @@ public class brutalzombie : MonoBehaviour
 
             Debug.DrawLine(start2, end2, Color.green);
 
-            // The upper segment is only read when the lower one hits something. An empty lower
-            // segment resets the fight state whatever is above it.
-            if (hit1.Length > 0)
+            // A hit on either segment is read here. Only when both are empty is the fight state
+            // reset.
+            if (hit1.Length > 0 || hit2.Length > 0)
             {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
                 if (checkLineCast1 && !checkLineCast2)
                 {
                     // Any collider, tagged or not, sets isAtk. This keeps the idle branch from
-                    // running until a check finds the lower segment empty.
+                    // running until a check finds both segments empty.
                     isAtk = true;
                     // A later matching hit overwrites player and idplayer, and upper-segment
                     // matches overwrite lower ones, so the last tagged collider wins.

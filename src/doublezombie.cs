@@ -79,9 +79,9 @@ public class doublezombie : MonoBehaviour
 			RaycastHit2D[] highHits = Physics2D.LinecastAll(highStart, highEnd);
 			Debug.DrawLine(lowStart, lowEnd, Color.green);
 			Debug.DrawLine(highStart, highEnd, Color.green);
-			// The high probe is examined only when the low probe also hit. Any hit, even an
-			// untagged collider, sets isAtk and stops the walk.
-			if (lowHits.Length > 0)
+			// Either probe is enough to examine both. Any hit, even an untagged collider, sets
+			// isAtk and stops the walk.
+			if (lowHits.Length > 0 || highHits.Length > 0)
 			{
 				this.checkLineCast1 = true;
 				this.checkLineCast2 = false;
@@ -223,8 +223,8 @@ public class doublezombie : MonoBehaviour
 			}
 			else
 			{
-				// With no low hit, all fight flags clear so the zombie walks again on the next
-				// tick.
+				// With no hit on either probe, all fight flags clear so the zombie walks again on
+				// the next tick.
 				this.isFight = false;
 				this.checkFight = false;
 				this.isAtk = false;

@@ -71,9 +71,9 @@ public class fourarmzombie : MonoBehaviour
 			RaycastHit2D[] highHits = Physics2D.LinecastAll(highStart, highEnd);
 			Debug.DrawLine(lowStart, lowEnd, Color.green);
 			Debug.DrawLine(highStart, highEnd, Color.green);
-			// The high probe is examined only when the low one hit. Any collider, tagged or not,
-			// sets isAtk and halts walking.
-			if (lowHits.Length > 0)
+			// Either probe is enough to examine both. Any collider, tagged or not, sets isAtk and
+			// halts walking.
+			if (lowHits.Length > 0 || highHits.Length > 0)
 			{
 				this.checkLineCast1 = true;
 				this.checkLineCast2 = false;
@@ -214,7 +214,7 @@ public class fourarmzombie : MonoBehaviour
 			}
 			else
 			{
-				// With no low hit, the flags clear and walking resumes.
+				// With no hit on either probe, the flags clear and walking resumes.
 				this.isFight = false;
 				this.checkFight = false;
 				this.isAtk = false;

@@ -107,15 +107,15 @@ public class heavilyinfectedheadess2 : MonoBehaviour
 
             Debug.DrawLine(LineCast, LineCast1, Color.green);
             Debug.DrawLine(LineCast2, LineCast21, Color.green);
-            // The upper probe is only looked at inside this branch, so it counts only when the
-            // lower probe found something.
-            if (hit.Length > 0)
+            // A hit on either probe enters this branch, so a target only the upper probe meets
+            // counts too.
+            if (hit.Length > 0 || hit2.Length > 0)
             {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
                 if (checkLineCast1 && !checkLineCast2)
                 {
-                    // Any collider on the segment sets isAtk, even an untagged one. That halts
+                    // Any collider on either segment sets isAtk, even an untagged one. That halts
                     // walking until a later empty probe clears it.
                     isAtk = true;
                     // Every matching collider overwrites player and idplayer, so the last tagged
@@ -260,7 +260,7 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
             else
             {
-                // An empty lower probe clears every fight flag, so the next FixedUpdate resumes
+                // Two empty probes clear every fight flag, so the next FixedUpdate resumes
                 // walking.
                 isFight = false;
                 checkFight = false;

@@ -104,16 +104,16 @@ public class kingzombie : MonoBehaviour
 
             Debug.DrawLine(vecToRight, vecToRight1, Color.green);
             Debug.DrawLine(vecToRightMid3, vecToRightMid4, Color.green);
-            // The upper probe result is only read inside this branch. A target reached only by the
-            // upper segment is not acted on while the lower segment hits nothing.
-            if (hitinfo.Length > 0)
+            // A hit on either probe enters this branch, so a target reached only by the upper
+            // segment is acted on too.
+            if (hitinfo.Length > 0 || testMid3.Length > 0)
             {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
                 if (checkLineCast1 && !checkLineCast2)
                 {
-                    // Set on any hit, tagged or not, which keeps the idle branch off until a later
-                    // probe comes back empty.
+                    // Set on any hit on either probe, tagged or not, which keeps the idle branch off
+                    // until a later probe comes back empty.
                     isAtk = true;
                     // Each tagged hit overwrites player and idplayer, so the last tagged collider
                     // in the array is the one attacked.
@@ -250,7 +250,7 @@ public class kingzombie : MonoBehaviour
             }
             else
             {
-                // An empty lower probe clears every flag, and the idle branch takes over on the
+                // Two empty probes clear every flag, and the idle branch takes over on the
                 // next physics step.
                 isFight = false;
                 checkFight = false;

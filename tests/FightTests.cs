@@ -205,7 +205,11 @@ public class FightTests
     }
 
     [Theory]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
     [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
     public void BossStrikesATargetOnlyItsUpperProbeMeets(bool boss, int index, string stats)
     {
         GameSceneControl game = Level1(() =>

@@ -312,7 +312,8 @@ public class kingzombie : MonoBehaviour
         {
             player.GetComponent<butcher>().TruMauButcher(dame);
         }
-        // Ids 4 to 7 take no direct damage here, so the projectile is the only effect on them.
+        // Ids 4, 5 and 7 take no direct damage here, so the projectile is the only effect on them.
+        // The sunflower, which the projectile does not hurt, takes direct damage.
         if (idplayer == 4 && player != null)
         {
             isAtk = false;
@@ -321,9 +322,9 @@ public class kingzombie : MonoBehaviour
         {
             isAtk = false;
         }
-        if (idplayer == 6)
+        if (idplayer == 6 && player != null)
         {
-
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
         }
         if (idplayer == 7)
         {

@@ -194,6 +194,7 @@ public class FightTests
     [InlineData(false, 3, "heavilyinfectedheadess2")]
     [InlineData(false, 4, "wardog")]
     [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
     public void BossStrikesASunflowerInItsWay(bool boss, int index, string stats)
     {
         GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("pow" + stats, 5); PlayerPrefs.SetFloat("hp" + stats, 100); });

@@ -79,9 +79,9 @@ public class doublezombie : MonoBehaviour
 			RaycastHit2D[] highHits = Physics2D.LinecastAll(highStart, highEnd);
 			Debug.DrawLine(lowStart, lowEnd, Color.green);
 			Debug.DrawLine(highStart, highEnd, Color.green);
-			// The high probe is examined only when the low probe also hit. Any hit, even an
-			// untagged collider, sets isAtk and stops the walk.
-			if (lowHits.Length > 0)
+			// Either probe is enough to examine both. Any hit, even an untagged collider, sets
+			// isAtk and stops the walk.
+			if (lowHits.Length > 0 || highHits.Length > 0)
 			{
 				this.checkLineCast1 = true;
 				this.checkLineCast2 = false;
@@ -223,8 +223,8 @@ public class doublezombie : MonoBehaviour
 			}
 			else
 			{
-				// With no low hit, all fight flags clear so the zombie walks again on the next
-				// tick.
+				// With no hit on either probe, all fight flags clear so the zombie walks again on
+				// the next tick.
 				this.isFight = false;
 				this.checkFight = false;
 				this.isAtk = false;
@@ -256,15 +256,23 @@ public class doublezombie : MonoBehaviour
 	/// <summary>
 	/// Waits 0.1 s, starts the non-looping "atk" animation, then deals damage 1 s later at the end
 	/// of the swing. The null checks cover a target destroyed during the wait. Ids 4 and 5 deal no
-	/// damage, and 6 has no branch.
+	/// damage. A zombie that died during a wait stops there.
 	/// </summary>
 	private IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.Skedoublezombie.loop = false;
 		this.Skedoublezombie.AnimationName = "atk";
 		this.rigi2d.velocity = Vector2.zero;
 		yield return new WaitForSeconds(1f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		if (this.idplayer == 1 && this.player != null)
 		{
 			this.player.GetComponent<general>().TruMauGen(this.dame);
@@ -285,12 +293,20 @@ public class doublezombie : MonoBehaviour
 		{
 			this.isAtk = false;
 		}
+		if (this.idplayer == 6 && this.player != null)
+		{
+			this.player.GetComponent<sunflower>().TruMauSunFlower(this.dame);
+		}
 		if (this.idplayer == 7 && this.player != null)
 		{
 			this.player.GetComponent<home>().TruMauHome(this.dame);
 		}
 		// A zero wait resumes on the next frame, and only then are the scan flags restored.
 		yield return new WaitForSeconds(0f);
+		if (this.isdie)
+		{
+			yield break;
+		}
 		this.checkFight = false;
 		this.isFight = false;
 		this.isAtk = false;
@@ -301,16 +317,17 @@ public class doublezombie : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Health is clamped to 0 on death. isAtk stays true and checkAtk false, so the dying zombie
-	/// neither walks nor scans while "die" plays for the 1 s before destruction.
+	/// Health is clamped to 0 on death. isdie is set and checkAtk cleared, so the dying zombie
+	/// neither walks nor scans, and FixedUpdate removes its body and collider while "die" plays for
+	/// the 1 s before destruction.
 	/// </summary>
 	public void TruMauQuai(float value)
 	{
 		this.health -= value;
 		if (this.health <= 0f)
 		{
-			this.isdie = false;
-			this.isAtk = true;
+			this.isdie = true;
+			this.isAtk = false;
 			this.checkAtk = false;
 			this.health = 0f;
 			this.rigi2d.velocity = Vector2.zero;

@@ -107,15 +107,15 @@ public class heavilyinfectedheadess2 : MonoBehaviour
 
             Debug.DrawLine(LineCast, LineCast1, Color.green);
             Debug.DrawLine(LineCast2, LineCast21, Color.green);
-            // The upper probe is only looked at inside this branch, so it counts only when the
-            // lower probe found something.
-            if (hit.Length > 0)
+            // A hit on either probe enters this branch, so a target only the upper probe meets
+            // counts too.
+            if (hit.Length > 0 || hit2.Length > 0)
             {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
                 if (checkLineCast1 && !checkLineCast2)
                 {
-                    // Any collider on the segment sets isAtk, even an untagged one. That halts
+                    // Any collider on either segment sets isAtk, even an untagged one. That halts
                     // walking until a later empty probe clears it.
                     isAtk = true;
                     // Every matching collider overwrites player and idplayer, so the last tagged
@@ -260,7 +260,7 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
             else
             {
-                // An empty lower probe clears every fight flag, so the next FixedUpdate resumes
+                // Two empty probes clear every fight flag, so the next FixedUpdate resumes
                 // walking.
                 isFight = false;
                 checkFight = false;
@@ -299,16 +299,24 @@ public class heavilyinfectedheadess2 : MonoBehaviour
   
     /// <summary>
     /// The attack waits 0.1 s, plays "atk" once, then applies damage 1 s later. The total is about
-    /// 1.1 s from detection to damage.
+    /// 1.1 s from detection to damage. An enemy that died during a wait stops there.
     /// </summary>
     private IEnumerator delaytoAtk()
     {
 
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         Skeheavily.loop = false;
         Skeheavily.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie)
+        {
+            yield break;
+        }
 
         if (idplayer == 1)
         {
@@ -353,6 +361,14 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
         }
 
+        if (idplayer == 6)
+        {
+            if (player != null)
+            {
+                player.GetComponent<sunflower>().TruMauSunFlower(dame);
+            }
+        }
+
         if (idplayer == 7)
         {
             if (player != null)
@@ -361,6 +377,10 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0f);
+        if (isdie)
+        {
+            yield break;
+        }
 
         // Resetting the flags and checkAtk re-enables probing and walking for the next cycle.
         checkFight = false;
@@ -373,16 +393,17 @@ public class heavilyinfectedheadess2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Applies damage. At or below zero, health is clamped to 0. isAtk and checkAtk freeze movement
-    /// and probing, and destruction is delayed 1 s so "die" can play.
+    /// Applies damage. At or below zero, health is clamped to 0. isdie stops movement and lets
+    /// FixedUpdate remove the body and collider, checkAtk stops probing, and destruction is delayed
+    /// 1 s so "die" can play.
     /// </summary>
     public void TruMauQuai(float value)
     {
         health -= value;
         if (health <= 0)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0;
             rigi2d.velocity = Vector2.zero;

@@ -104,16 +104,16 @@ public class kingzombie : MonoBehaviour
 
             Debug.DrawLine(vecToRight, vecToRight1, Color.green);
             Debug.DrawLine(vecToRightMid3, vecToRightMid4, Color.green);
-            // The upper probe result is only read inside this branch. A target reached only by the
-            // upper segment is not acted on while the lower segment hits nothing.
-            if (hitinfo.Length > 0)
+            // A hit on either probe enters this branch, so a target reached only by the upper
+            // segment is acted on too.
+            if (hitinfo.Length > 0 || testMid3.Length > 0)
             {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
                 if (checkLineCast1 && !checkLineCast2)
                 {
-                    // Set on any hit, tagged or not, which keeps the idle branch off until a later
-                    // probe comes back empty.
+                    // Set on any hit on either probe, tagged or not, which keeps the idle branch off
+                    // until a later probe comes back empty.
                     isAtk = true;
                     // Each tagged hit overwrites player and idplayer, so the last tagged collider
                     // in the array is the one attacked.
@@ -250,7 +250,7 @@ public class kingzombie : MonoBehaviour
             }
             else
             {
-                // An empty lower probe clears every flag, and the idle branch takes over on the
+                // Two empty probes clear every flag, and the idle branch takes over on the
                 // next physics step.
                 isFight = false;
                 checkFight = false;
@@ -281,16 +281,25 @@ public class kingzombie : MonoBehaviour
     /// <summary>
     /// Timeline after the trigger: at 0.1 s the projectile coroutine starts and the animation
     /// begins, at 0.2 s the projectile spawns, and at 1.1 s direct damage is applied. Unity's null
-    /// check is also true for destroyed objects, so a target lost meanwhile takes no damage.
+    /// check is also true for destroyed objects, so a target lost meanwhile takes no damage. A
+    /// boss that died during a wait stops there and fires nothing.
     /// </summary>
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         StartCoroutine(CreateBullet());
         Skeking.loop = false;
         Skeking.AnimationName = "atk2";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1);
+        if (isdie)
+        {
+            yield break;
+        }
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -303,7 +312,8 @@ public class kingzombie : MonoBehaviour
         {
             player.GetComponent<butcher>().TruMauButcher(dame);
         }
-        // Ids 4 to 7 take no direct damage here, so the projectile is the only effect on them.
+        // Ids 4, 5 and 7 take no direct damage here, so the projectile is the only effect on them.
+        // The sunflower, which the projectile does not hurt, takes direct damage.
         if (idplayer == 4 && player != null)
         {
             isAtk = false;
@@ -312,9 +322,9 @@ public class kingzombie : MonoBehaviour
         {
             isAtk = false;
         }
-        if (idplayer == 6)
+        if (idplayer == 6 && player != null)
         {
-
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
         }
         if (idplayer == 7)
         {
@@ -337,6 +347,10 @@ public class kingzombie : MonoBehaviour
     IEnumerator CreateBullet()
     {
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         GameObject objbullet = Instantiate(bulletKing, posFire.position, bulletKing.transform.rotation);
         objbullet.GetComponent<bulletKing>().player = player;
         objbullet.GetComponent<bulletKing>().Kingzombie = this.gameObject;
@@ -360,7 +374,7 @@ public class kingzombie : MonoBehaviour
             Skeking.loop = false;
             Skeking.AnimationName = "die";
             // Disabling this component stops FixedUpdate and so all further probing. Coroutines
-            // already started are not stopped by this.
+            // already started are not stopped by this; they stop on isdie.
             gameObject.GetComponent<kingzombie>().enabled = false;
             isAtk = false;
             checkAtk = false;

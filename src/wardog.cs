@@ -91,10 +91,10 @@ public class wardog : MonoBehaviour {
             Debug.DrawLine(pointer, pointer2, Color.green);
             Debug.DrawLine(pointer3, pointer4, Color.green);
             
-                // Any collider on the lower line sets isAtk, even when no tag below matches, so
+                // Any collider on either line sets isAtk, even when no tag below matches, so
                 // the unit stops walking. Without a match checkHit stays false and checkAtk stays
                 // true, and the next probe can clear it.
-                if (hits.Length > 0)
+                if (hits.Length > 0 || hits2.Length > 0)
                 {
                 checkLineCast1 = true;
                 checkLineCast2 = false;
@@ -253,12 +253,20 @@ public class wardog : MonoBehaviour {
     IEnumerator delaytoAtk()
     {
         // Only one strike is made per probe: 0.1 seconds, then the attack animation, then one
-        // second before the damage lands.
+        // second before the damage lands. A dog that died during a wait stops there.
         yield return new WaitForSeconds(0.1f);
+        if (isdie)
+        {
+            yield break;
+        }
         Skewardog.loop = false;
         Skewardog.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
+        if (isdie)
+        {
+            yield break;
+        }
         // The null checks skip damage when the target was destroyed during the wait.
         if (idplayer == 1&&player!=null)
         {
@@ -272,8 +280,7 @@ public class wardog : MonoBehaviour {
         {
             player.GetComponent<butcher>().TruMauButcher(dame);
         }
-        // Ids 4 and 5 deal no damage here; only isAtk is cleared. Id 6 has no branch and deals
-        // none either.
+        // Ids 4 and 5 deal no damage here; only isAtk is cleared.
         if(idplayer == 4 && player != null)
         {
             isAtk = false;
@@ -282,11 +289,19 @@ public class wardog : MonoBehaviour {
         {
             isAtk = false;
         }
+        if (idplayer == 6 && player != null)
+        {
+            player.GetComponent<sunflower>().TruMauSunFlower(dame);
+        }
         if (idplayer == 7&&player!=null)
         {
             player.GetComponent<home>().TruMauHome(dame);
         }
         yield return new WaitForSeconds(0);
+        if (isdie)
+        {
+            yield break;
+        }
         // Reset so the next probe, at most timewaiting seconds later, can pick a target again.
         checkFight = false;
         isFight = false;
@@ -297,14 +312,14 @@ public class wardog : MonoBehaviour {
     }
     public void TruMauQuai(float value)
     {
-        // Death stops probing through checkAtk and keeps isAtk set so the walk block never
-        // restarts. The body and collider are left in place, so bullets can still hit during the
-        // one second before removal.
+        // Death stops probing through checkAtk and sets isdie so the walk never restarts; the
+        // next FixedUpdate removes the body and collider, so bullets pass during the one second
+        // before removal.
         health = health - value;
         if (health <= 0.0f)
         {
-            isdie = false;
-            isAtk = true;
+            isdie = true;
+            isAtk = false;
             checkAtk = false;
             health = 0.0f;
             rigi2d.velocity = Vector2.zero;

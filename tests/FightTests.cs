@@ -324,6 +324,80 @@ public class FightTests
     }
 
     [Theory]
+    [InlineData(false, 0, "4armszombie")]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
+    [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
+    public void BossKilledMidStrikeStaysDeadStrikesNoMoreAndLetsBulletsPass(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() =>
+        {
+            PlayerPrefs.SetFloat("pow" + stats, 5);
+            PlayerPrefs.SetFloat("hp" + stats, 10);
+            PlayerPrefs.SetFloat("butpow", 0);
+            PlayerPrefs.SetFloat("buthp", 100);
+            PlayerPrefs.SetFloat("gunpow", 10);
+        });
+        butcher unit = Object.Instantiate(game.butcher, new Vector3(-3, 0), Quaternion.identity).GetComponent<butcher>();
+        GameObject enemy = Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        SkeletonAnimation look = enemy.GetComponent<SkeletonAnimation>();
+        for (int frame = 0; frame < 300 && look.AnimationName?.StartsWith("atk") != true; frame++)
+            Do("wait 0.02");
+        Assert.StartsWith("atk", look.AnimationName);
+        Do("wait 0.7");
+        GameObject bulletPrefab = game.gunner.GetComponent<gunner>().bullet;
+        Object.Instantiate(bulletPrefab, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.02");
+        Assert.Equal("die", look.AnimationName);
+        float health = unit.health;
+        Do("wait 0.5");
+        GameObject later = Object.Instantiate(bulletPrefab, enemy.transform.position, Quaternion.identity);
+        Do("wait 0.1");
+        Assert.Equal("die", look.AnimationName);
+        Assert.Equal(health, unit.health);
+        Assert.True(later != null);
+    }
+
+    [Theory]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
+    [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
+    public void BossStrikesASunflowerInItsWay(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("pow" + stats, 5); PlayerPrefs.SetFloat("hp" + stats, 100); });
+        sunflower flower = Object.Instantiate(game.flower, new Vector3(-3, 0), Quaternion.identity).GetComponent<sunflower>();
+        float health = flower.health;
+        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Do("wait 6");
+        Assert.True(flower.health < health);
+    }
+
+    [Theory]
+    [InlineData(false, 2, "doublezombie")]
+    [InlineData(false, 3, "heavilyinfectedheadess2")]
+    [InlineData(false, 4, "wardog")]
+    [InlineData(true, 0, "brutalzombie")]
+    [InlineData(true, 2, "kingzombie")]
+    public void BossStrikesATargetOnlyItsUpperProbeMeets(bool boss, int index, string stats)
+    {
+        GameSceneControl game = Level1(() =>
+        {
+            PlayerPrefs.SetFloat("pow" + stats, 5);
+            PlayerPrefs.SetFloat("hp" + stats, 100);
+            PlayerPrefs.SetFloat("butpow", 0);
+            PlayerPrefs.SetFloat("buthp", 100);
+        });
+        butcher tall = Object.Instantiate(game.butcher, new Vector3(-3, 1), Quaternion.identity).GetComponent<butcher>();
+        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Do("wait 6");
+        Assert.True(tall.health < 100f);
+    }
+
+    [Theory]
     [InlineData(1, "zombie")]
     [InlineData(2, "bodyslamzombie")]
     [InlineData(4, "demonhand")]

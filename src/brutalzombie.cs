@@ -304,18 +304,12 @@ public class brutalzombie : MonoBehaviour
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         Skebrutal.loop = false;
         Skebrutal.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -343,10 +337,7 @@ public class brutalzombie : MonoBehaviour
         // WaitForSeconds(0) resumes on a later frame, so the flags reset one frame after the
         // damage.
         yield return new WaitForSeconds(0f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         checkFight = false;
         isFight = false;
         isAtk = false;

@@ -261,18 +261,12 @@ public class doublezombie : MonoBehaviour
 	private IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		this.Skedoublezombie.loop = false;
 		this.Skedoublezombie.AnimationName = "atk";
 		this.rigi2d.velocity = Vector2.zero;
 		yield return new WaitForSeconds(1f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		if (this.idplayer == 1 && this.player != null)
 		{
 			this.player.GetComponent<general>().TruMauGen(this.dame);
@@ -303,10 +297,7 @@ public class doublezombie : MonoBehaviour
 		}
 		// A zero wait resumes on the next frame, and only then are the scan flags restored.
 		yield return new WaitForSeconds(0f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		this.checkFight = false;
 		this.isFight = false;
 		this.isAtk = false;

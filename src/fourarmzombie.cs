@@ -250,18 +250,12 @@ public class fourarmzombie : MonoBehaviour
 	private IEnumerator delaytoAtk()
 	{
 		yield return new WaitForSeconds(0.1f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		this.Ske4arm.loop = false;
 		this.Ske4arm.AnimationName = "atk";
 		this.rigi2d.velocity = Vector2.zero;
 		yield return new WaitForSeconds(1f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		if (this.idplayer == 1 && this.player != null)
 		{
 			this.player.GetComponent<general>().TruMauGen(this.dame);
@@ -292,10 +286,7 @@ public class fourarmzombie : MonoBehaviour
 		}
 		// Waits one frame before re-enabling scanning.
 		yield return new WaitForSeconds(0f);
-		if (this.isdie)
-		{
-			yield break;
-		}
+		if (this.isdie) yield break;
 		this.checkFight = false;
 		this.isFight = false;
 		this.isAtk = false;

@@ -305,18 +305,12 @@ public class heavilyinfectedheadess2 : MonoBehaviour
     {
 
         yield return new WaitForSeconds(0.1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         Skeheavily.loop = false;
         Skeheavily.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
 
         if (idplayer == 1)
         {
@@ -377,10 +371,7 @@ public class heavilyinfectedheadess2 : MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
 
         // Resetting the flags and checkAtk re-enables probing and walking for the next cycle.
         checkFight = false;

@@ -287,19 +287,13 @@ public class kingzombie : MonoBehaviour
     IEnumerator delaytoAtk()
     {
         yield return new WaitForSeconds(0.1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         StartCoroutine(CreateBullet());
         Skeking.loop = false;
         Skeking.AnimationName = "atk2";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         if (idplayer == 1 && player != null)
         {
             player.GetComponent<general>().TruMauGen(dame);
@@ -347,10 +341,7 @@ public class kingzombie : MonoBehaviour
     IEnumerator CreateBullet()
     {
         yield return new WaitForSeconds(0.1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         GameObject objbullet = Instantiate(bulletKing, posFire.position, bulletKing.transform.rotation);
         objbullet.GetComponent<bulletKing>().player = player;
         objbullet.GetComponent<bulletKing>().Kingzombie = this.gameObject;

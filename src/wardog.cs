@@ -255,18 +255,12 @@ public class wardog : MonoBehaviour {
         // Only one strike is made per probe: 0.1 seconds, then the attack animation, then one
         // second before the damage lands. A dog that died during a wait stops there.
         yield return new WaitForSeconds(0.1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         Skewardog.loop = false;
         Skewardog.AnimationName = "atk";
         rigi2d.velocity = Vector2.zero;
         yield return new WaitForSeconds(1f);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         // The null checks skip damage when the target was destroyed during the wait.
         if (idplayer == 1&&player!=null)
         {
@@ -298,10 +292,7 @@ public class wardog : MonoBehaviour {
             player.GetComponent<home>().TruMauHome(dame);
         }
         yield return new WaitForSeconds(0);
-        if (isdie)
-        {
-            yield break;
-        }
+        if (isdie) yield break;
         // Reset so the next probe, at most timewaiting seconds later, can pick a target again.
         checkFight = false;
         isFight = false;

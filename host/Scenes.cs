@@ -102,7 +102,7 @@ public static class Scenes
         };
         game.miniBoss = new[]
         {
-            Boss<fourarmzombie>("fourarmzombie", "fourarmzombie"),
+            Boss<fourarmzombie>("fourarmzombie", "fourarmzombie", 1.3f),
             Boss<doublebomb>("doublebomb", "doublebomb"),
             Boss<doublezombie>("doublezombie", "doublezombie"),
             Boss<heavilyinfectedheadess2>("heavilyinfectedheadess2", "heavilyinfectedheadess2"),
@@ -185,8 +185,11 @@ public static class Scenes
     /// </summary>
     static GameObject Walker<T>(string name) where T : MonoBehaviour => Unit<T>(name, "Untagged", 1, 1, 0.55f);
 
-    /// <summary>A boss is placed where enemies enter: its box stops short of their probes, which start 1 unit left.</summary>
-    static GameObject Boss<T>(string name, string tag) where T : MonoBehaviour => Unit<T>(name, tag, 1.9f, 2);
+    /// <summary>
+    /// A boss is placed where enemies enter: its box stops short of their probes, which start 1 unit
+    /// left, and of its own (the fourarmzombie's start 0.7 left, so its box is narrower).
+    /// </summary>
+    static GameObject Boss<T>(string name, string tag, float width = 1.9f) where T : MonoBehaviour => Unit<T>(name, tag, width, 2);
 
     /// <summary>A projectile's prefab: a small trigger box at the height the probes look.</summary>
     static GameObject Shot<T>(string name, string tag) where T : MonoBehaviour

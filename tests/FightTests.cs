@@ -323,6 +323,26 @@ public class FightTests
         Assert.True(fired);
     }
 
+    /// <summary>A boss (or miniboss) from the scene's own lists, placed at x 0 in lane 0.</summary>
+    static GameObject Boss(GameSceneControl game, bool boss, int index) =>
+        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+
+    /// <summary>The boss's saved stats (power 5), and a butcher that deals nothing and has 100 health.</summary>
+    static void BossAndButcherStats(string stats, float health)
+    {
+        PlayerPrefs.SetFloat("pow" + stats, 5);
+        PlayerPrefs.SetFloat("hp" + stats, health);
+        PlayerPrefs.SetFloat("butpow", 0);
+        PlayerPrefs.SetFloat("buthp", 100);
+    }
+
+    /// <summary>The bosses and minibosses (in the scene's lists, and their stat keys) that strike what their probes meet.</summary>
+    public static TheoryData<bool, int, string> Strikers => new TheoryData<bool, int, string>
+    {
+        { false, 2, "doublezombie" }, { false, 3, "heavilyinfectedheadess2" }, { false, 4, "wardog" },
+        { true, 0, "brutalzombie" }, { true, 2, "kingzombie" },
+    };
+
     [Theory]
     [InlineData(false, 0, "4armszombie")]
     [InlineData(false, 2, "doublezombie")]
@@ -334,14 +354,11 @@ public class FightTests
     {
         GameSceneControl game = Level1(() =>
         {
-            PlayerPrefs.SetFloat("pow" + stats, 5);
-            PlayerPrefs.SetFloat("hp" + stats, 10);
-            PlayerPrefs.SetFloat("butpow", 0);
-            PlayerPrefs.SetFloat("buthp", 100);
+            BossAndButcherStats(stats, 10);
             PlayerPrefs.SetFloat("gunpow", 10);
         });
         butcher unit = Object.Instantiate(game.butcher, new Vector3(-3, 0), Quaternion.identity).GetComponent<butcher>();
-        GameObject enemy = Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        GameObject enemy = Boss(game, boss, index);
         SkeletonAnimation look = enemy.GetComponent<SkeletonAnimation>();
         for (int frame = 0; frame < 300 && look.AnimationName?.StartsWith("atk") != true; frame++)
             Do("wait 0.02");
@@ -361,38 +378,24 @@ public class FightTests
     }
 
     [Theory]
-    [InlineData(false, 2, "doublezombie")]
-    [InlineData(false, 3, "heavilyinfectedheadess2")]
-    [InlineData(false, 4, "wardog")]
-    [InlineData(true, 0, "brutalzombie")]
-    [InlineData(true, 2, "kingzombie")]
+    [MemberData(nameof(Strikers))]
     public void BossStrikesASunflowerInItsWay(bool boss, int index, string stats)
     {
-        GameSceneControl game = Level1(() => { PlayerPrefs.SetFloat("pow" + stats, 5); PlayerPrefs.SetFloat("hp" + stats, 100); });
+        GameSceneControl game = Level1(() => BossAndButcherStats(stats, 100));
         sunflower flower = Object.Instantiate(game.flower, new Vector3(-3, 0), Quaternion.identity).GetComponent<sunflower>();
         float health = flower.health;
-        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Boss(game, boss, index);
         Do("wait 6");
         Assert.True(flower.health < health);
     }
 
     [Theory]
-    [InlineData(false, 2, "doublezombie")]
-    [InlineData(false, 3, "heavilyinfectedheadess2")]
-    [InlineData(false, 4, "wardog")]
-    [InlineData(true, 0, "brutalzombie")]
-    [InlineData(true, 2, "kingzombie")]
+    [MemberData(nameof(Strikers))]
     public void BossStrikesATargetOnlyItsUpperProbeMeets(bool boss, int index, string stats)
     {
-        GameSceneControl game = Level1(() =>
-        {
-            PlayerPrefs.SetFloat("pow" + stats, 5);
-            PlayerPrefs.SetFloat("hp" + stats, 100);
-            PlayerPrefs.SetFloat("butpow", 0);
-            PlayerPrefs.SetFloat("buthp", 100);
-        });
+        GameSceneControl game = Level1(() => BossAndButcherStats(stats, 100));
         butcher tall = Object.Instantiate(game.butcher, new Vector3(-3, 1), Quaternion.identity).GetComponent<butcher>();
-        Object.Instantiate((boss ? game.Boss : game.miniBoss)[index], Vector3.zero, Quaternion.identity);
+        Boss(game, boss, index);
         Do("wait 6");
         Assert.True(tall.health < 100f);
     }

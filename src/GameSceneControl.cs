@@ -185,7 +185,7 @@ public class GameSceneControl : MonoBehaviour
     public void InstallGeneral()
     {
         // Requires 300 in the general pool and fewer than 30 units; otherwise the tap is ignored.
-        if(numKCbuyGeneral >= 300 && numPlayer <30)
+        if(numKCbuyGeneral >= 300 && numPlayer < soluongplayer)
         {
             StartCoroutine(createGeneral());
         }
@@ -210,10 +210,10 @@ public class GameSceneControl : MonoBehaviour
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", numKCbuyGeneral);
             txtnumKCbuyGen.text = "" + numKCbuyGeneral;
             numPlayer += 1f;
-            // Keeps the unit count at 30 or below, matching the numPlayer < 30 gate in the Install
+            // Keeps the unit count at soluongplayer (30) or below, matching the gate in the Install
             // methods.
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
             ischoosegeneral = false;
@@ -224,7 +224,7 @@ public class GameSceneControl : MonoBehaviour
             GameObject effectInstallQuai = Instantiate(effectInstall, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(general, posStartPlayer[k].position, butcher.transform.rotation);
+            GameObject objGeneral = Instantiate(general, posStartPlayer[k].position, butcher.transform.rotation);
             imgCreateGeneral.raycastTarget = false;
             float dem = 180;
             float time = 180;
@@ -260,7 +260,7 @@ public class GameSceneControl : MonoBehaviour
 	   public void InstallGunner()
     {
         // The gate checks the 150 that createGunner deducts, so numKC never goes negative.
-        if(numKC>=150 && numPlayer <30)
+        if(numKC>=150 && numPlayer < soluongplayer)
         {
             StartCoroutine(createGunner());
         }
@@ -281,8 +281,8 @@ public class GameSceneControl : MonoBehaviour
             numKC -= 150;
             txtnumKC.text = "" + numKC;
             numPlayer += 1f;
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
             ischoosegunner = false;
@@ -292,7 +292,7 @@ public class GameSceneControl : MonoBehaviour
             GameObject effectInstallQuai = Instantiate(effectInstall2, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(gunner, posStartPlayer[k].position, butcher.transform.rotation);
+            GameObject objGunner = Instantiate(gunner, posStartPlayer[k].position, butcher.transform.rotation);
             imgCreateGunner.raycastTarget = false;
             float dem = 90;
             float time = 90;
@@ -319,7 +319,7 @@ public class GameSceneControl : MonoBehaviour
 	//tao butcher
 	 public void InstallButcher()
     {
-        if(numKC>=100 && numPlayer <30)
+        if(numKC>=100 && numPlayer < soluongplayer)
         {
             StartCoroutine(createButcher());
         }
@@ -340,8 +340,8 @@ public class GameSceneControl : MonoBehaviour
             txtnumKC.text = "" + numKC;
 
             numPlayer += 1f;
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
 
@@ -379,7 +379,7 @@ public class GameSceneControl : MonoBehaviour
     //bomb
      public void InstallBomb()
     {
-        if(numKC>=100 && numPlayer <30)
+        if(numKC>=100 && numPlayer < soluongplayer)
         {
             StartCoroutine(createBomb());
         }
@@ -400,8 +400,8 @@ public class GameSceneControl : MonoBehaviour
             numKC -= 50;
             txtnumKC.text = "" + numKC;
             numPlayer += 1f;
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
             ischoosebomb = false;
@@ -411,7 +411,7 @@ public class GameSceneControl : MonoBehaviour
             GameObject effectInstallQuai = Instantiate(effectInstall2, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(bomb, posBomb.position, bomb.transform.rotation);
+            GameObject objBomb = Instantiate(bomb, posBomb.position, bomb.transform.rotation);
             imgCreateBomb.raycastTarget = false;
             float dem = 60;
             float time = 60;
@@ -439,7 +439,7 @@ public class GameSceneControl : MonoBehaviour
     //tankerzombie
      public void InstallTanker()
     {
-        if(numKC>=100 && numPlayer <30)
+        if(numKC>=100 && numPlayer < soluongplayer)
         {
             StartCoroutine(createTanker());
         }
@@ -459,8 +459,8 @@ public class GameSceneControl : MonoBehaviour
             numKC -= 50;
             txtnumKC.text = "" + numKC;
             numPlayer += 1f;
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
             ischoosetanker = false;
@@ -470,7 +470,7 @@ public class GameSceneControl : MonoBehaviour
             GameObject effectInstallQuai = Instantiate(effectInstall2, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(tanker, posStartPlayer[k].position, butcher.transform.rotation);
+            GameObject objTanker = Instantiate(tanker, posStartPlayer[k].position, butcher.transform.rotation);
             imgCreateTanker.raycastTarget = false;
             float dem = 50;
             float time = 50;
@@ -500,7 +500,7 @@ public class GameSceneControl : MonoBehaviour
     //sunflowerzombie
      public void InstallSunFlower()
     {
-        if(numKC >=100 && numPlayer <30)
+        if(numKC >=100 && numPlayer < soluongplayer)
         {
             StartCoroutine(createSunFlower());
         }
@@ -520,8 +520,8 @@ public class GameSceneControl : MonoBehaviour
             numKC -= 50;
             txtnumKC.text = "" + numKC;
             numPlayer += 1f;
-            if(numPlayer>=30){
-                numPlayer = 30;
+            if(numPlayer>=soluongplayer){
+                numPlayer = soluongplayer;
             }
             txtnumPlayer.text = "" + numPlayer;
             ischoosesunflower = false;
@@ -531,7 +531,7 @@ public class GameSceneControl : MonoBehaviour
             GameObject effectInstallQuai = Instantiate(effectInstall2, posStartPlayer[k].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai,0.7f);
 
-            GameObject objBut = Instantiate(flower, posStartPlayer[k].position, butcher.transform.rotation);
+            GameObject objFlower = Instantiate(flower, posStartPlayer[k].position, butcher.transform.rotation);
             imgCreateSunFlower.raycastTarget = false;
             float dem = 40;
             float time = 40;
@@ -689,14 +689,14 @@ public class GameSceneControl : MonoBehaviour
         {
           
 
-            GameObject objBoss5 = Instantiate(miniBoss[0], pos[1].position, miniBoss[0].transform.rotation);
+            GameObject objBoss = Instantiate(miniBoss[0], pos[1].position, miniBoss[0].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall, pos[1].position, effectInstall.transform.rotation);
             Destroy(effectInstallQuai, 1f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 10 || PlayerPrefs.GetInt("levelSelect") == 10)
         {
 
-            GameObject objBoss5 = Instantiate(Boss[0], pos[1].position, Boss[0].transform.rotation);
+            GameObject objBoss = Instantiate(Boss[0], pos[1].position, Boss[0].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall, pos[1].position, effectInstall.transform.rotation);
             Destroy(effectInstallQuai, 1f);
         }
@@ -704,56 +704,56 @@ public class GameSceneControl : MonoBehaviour
         if (PlayerPrefs.GetInt("levelUnlock") == 15 || PlayerPrefs.GetInt("levelSelect") == 15)
         {
 
-            GameObject objBoss5 = Instantiate(miniBoss[1], pos[1].position, miniBoss[1].transform.rotation);
+            GameObject objBoss = Instantiate(miniBoss[1], pos[1].position, miniBoss[1].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 20 || PlayerPrefs.GetInt("levelSelect") == 20)
         {
 
-            GameObject objBoss5 = Instantiate(Boss[1], pos[1].position, Boss[1].transform.rotation);
+            GameObject objBoss = Instantiate(Boss[1], pos[1].position, Boss[1].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 25 || PlayerPrefs.GetInt("levelSelect") == 25)
         {
 
-            GameObject objBoss5 = Instantiate(miniBoss[2], pos[1].position, miniBoss[2].transform.rotation);
+            GameObject objBoss = Instantiate(miniBoss[2], pos[1].position, miniBoss[2].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 30 || PlayerPrefs.GetInt("levelSelect") == 30)
         {
 
-            GameObject objBoss5 = Instantiate(Boss[2], pos[1].position, Boss[2].transform.rotation);
+            GameObject objBoss = Instantiate(Boss[2], pos[1].position, Boss[2].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 35 || PlayerPrefs.GetInt("levelSelect") == 35)
         {
 
-            GameObject objBoss5 = Instantiate(miniBoss[3], pos[1].position, miniBoss[3].transform.rotation);
+            GameObject objBoss = Instantiate(miniBoss[3], pos[1].position, miniBoss[3].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 40 || PlayerPrefs.GetInt("levelSelect") == 40)
         {
 
-            GameObject objBoss5 = Instantiate(Boss[3], pos[1].position, Boss[3].transform.rotation);
+            GameObject objBoss = Instantiate(Boss[3], pos[1].position, Boss[3].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 45 || PlayerPrefs.GetInt("levelSelect") == 45)
         {
 
-            GameObject objBoss5 = Instantiate(miniBoss[4], pos[1].position, miniBoss[4].transform.rotation);
+            GameObject objBoss = Instantiate(miniBoss[4], pos[1].position, miniBoss[4].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }
         if (PlayerPrefs.GetInt("levelUnlock") == 50 || PlayerPrefs.GetInt("levelSelect") == 50)
         {
 
-            GameObject objBoss5 = Instantiate(Boss[4], pos[1].position, Boss[4].transform.rotation);
+            GameObject objBoss = Instantiate(Boss[4], pos[1].position, Boss[4].transform.rotation);
             GameObject effectInstallQuai = Instantiate(effectInstall2, pos[1].position, effectInstall2.transform.rotation);
             Destroy(effectInstallQuai, 0.7f);
         }

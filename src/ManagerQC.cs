@@ -80,7 +80,7 @@ public class ManagerQC : MonoBehaviour
             // Seconds since the last tick saved by converttoSec. This is taken off the saved
             // countdown so time spent closed still counts. The result can be zero or negative, and
             // the next tick then grants a refill.
-            int öff = currentTime - PlayerPrefs.GetInt("TimeLastAdvertisement");
+            int elapsed = currentTime - PlayerPrefs.GetInt("TimeLastAdvertisement");
             // Same day: restore the saved state. A later day or a different month: save the
             // inspector counters as the new day's values and start a full countdown. A saved day
             // later than today in the same month matches neither branch.
@@ -88,7 +88,7 @@ public class ManagerQC : MonoBehaviour
             {
                 if (System.DateTime.Now.Day - PlayerPrefs.GetInt("Day") == 0)
                 {
-                    timeLive = PlayerPrefs.GetInt("TimeAdvertisement") - öff;
+                    timeLive = PlayerPrefs.GetInt("TimeAdvertisement") - elapsed;
                     numberQC = PlayerPrefs.GetInt("NumberQC");
                     numberQCDay = PlayerPrefs.GetInt("NumberQCDay");
                 }
@@ -219,18 +219,18 @@ public class ManagerQC : MonoBehaviour
         else
         {
             // Split for display, e.g. 3725 s → 1 h 2 min 5 s.
-            int hour = timeLive / 3600;
-            int minute = (timeLive - hour * 3600) / 60;
-            int second = timeLive - hour * 3600 - minute * 60;
-            if (timeLive >= 3600)
+            int hour = timeLive / secsInAnHour;
+            int minute = (timeLive - hour * secsInAnHour) / secsInAMin;
+            int second = timeLive - hour * secsInAnHour - minute * secsInAMin;
+            if (timeLive >= secsInAnHour)
             {
                 string content = (Application.systemLanguage == SystemLanguage.Vietnamese) ? ("Bạn còn " + hour + " giờ " + minute + " phút " + second + " giây") : ("You have " + hour + " hour " + minute + " min " + second + " sec left");
             }
-            else if (timeLive >= 60 && timeLive < 3600)
+            else if (timeLive >= secsInAMin && timeLive < secsInAnHour)
             {
                 string content = (Application.systemLanguage == SystemLanguage.Vietnamese) ? ("Bạn còn " + minute + " phút " + second + " giây") : ("You have " + minute + " min " + second + " sec left");
             }
-            else if (timeLive >= 0 && timeLive < 60)
+            else if (timeLive >= 0 && timeLive < secsInAMin)
             {
                 string content = (Application.systemLanguage == SystemLanguage.Vietnamese) ? ("Bạn còn " + second + " giây") : ("You have " + second + " sec left");
             }

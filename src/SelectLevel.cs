@@ -572,7 +572,7 @@ public class SelectLevel : MonoBehaviour
             txtHpGen.text = "" + PlayerPrefs.GetFloat("hpgen");
             txtPowGen.text = "" + PlayerPrefs.GetFloat("powgen");
             txtSpdGen.text = "" + PlayerPrefs.GetFloat("spdgen");
-            GameObject a = Instantiate(effectUpgrade, pos[0].position, effectUpgrade.transform.rotation) as GameObject;
+            GameObject a = Instantiate(effectUpgrade, pos[0].position, effectUpgrade.transform.rotation);
             Destroy(a, 0.8f);
 
             // Deducts using the cost before it is raised further down; swapping these two steps
@@ -620,7 +620,7 @@ public class SelectLevel : MonoBehaviour
             txtPowGun.text = "" + PlayerPrefs.GetFloat("gunpow");
 
 
-            GameObject a = Instantiate(effectUpgrade, pos[1].position, effectUpgrade.transform.rotation) as GameObject;
+            GameObject a = Instantiate(effectUpgrade, pos[1].position, effectUpgrade.transform.rotation);
             Destroy(a, 0.8f);
 
             PlayerPrefs.SetInt("daUpSoTienUp", 1);
@@ -632,9 +632,8 @@ public class SelectLevel : MonoBehaviour
             float k = PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradegun");
             Debug.Log("k : " + k);
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", k);
-            float a1 = PlayerPrefs.GetFloat("kcupgradegun");
             // Cost grows by 100 per upgrade.
-            PlayerPrefs.SetFloat("kcupgradegun", a1 + 100);
+            PlayerPrefs.SetFloat("kcupgradegun", PlayerPrefs.GetFloat("kcupgradegun") + 100);
             txtKcUpGun.text = "" + PlayerPrefs.GetFloat("kcupgradegun");
             if (k <= 0)
             {
@@ -667,7 +666,7 @@ public class SelectLevel : MonoBehaviour
             txtHpBut.text = "" + PlayerPrefs.GetFloat("buthp");
             txtPowBut.text = "" + PlayerPrefs.GetFloat("butpow");
             txtSpdBut.text = "" + PlayerPrefs.GetFloat("butspd");
-            GameObject a = Instantiate(effectUpgrade, pos[2].position, effectUpgrade.transform.rotation) as GameObject;
+            GameObject a = Instantiate(effectUpgrade, pos[2].position, effectUpgrade.transform.rotation);
             Destroy(a, 0.8f);
 
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradebut"));
@@ -705,7 +704,7 @@ public class SelectLevel : MonoBehaviour
 
             txtPowBomb.text = "" + PlayerPrefs.GetFloat("powbomb");
 
-            GameObject a = Instantiate(effectUpgrade, pos[3].position, effectUpgrade.transform.rotation) as GameObject; Destroy(a, 0.8f);
+            GameObject a = Instantiate(effectUpgrade, pos[3].position, effectUpgrade.transform.rotation); Destroy(a, 0.8f);
 
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradebomb"));
             if (PlayerPrefs.GetFloat("soluongkimcuongmuagen") <= 0)
@@ -731,18 +730,18 @@ public class SelectLevel : MonoBehaviour
 
     }
     /// <summary>
-    /// Tanker upgrades only HP, +10 each (the local is named pow but holds HP); cost grows by 50.
+    /// Tanker upgrades only HP, +10 each; cost grows by 50.
     /// </summary>
     public void UpgradeTanker()
     {
         if (PlayerPrefs.GetFloat("soluongkimcuongmuagen") >= PlayerPrefs.GetFloat("kcupgradetanker"))
         {
-            float pow = PlayerPrefs.GetFloat("hptanker");
-            PlayerPrefs.SetFloat("hptanker", pow + 10);
+            float hp = PlayerPrefs.GetFloat("hptanker");
+            PlayerPrefs.SetFloat("hptanker", hp + 10);
 
             txtHpTanker.text = "" + PlayerPrefs.GetFloat("hptanker");
 
-            GameObject a = Instantiate(effectUpgrade, pos[4].position, effectUpgrade.transform.rotation) as GameObject; Destroy(a, 0.8f);
+            GameObject a = Instantiate(effectUpgrade, pos[4].position, effectUpgrade.transform.rotation); Destroy(a, 0.8f);
 
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradetanker"));
             if (PlayerPrefs.GetFloat("soluongkimcuongmuagen") <= 0)
@@ -777,11 +776,11 @@ public class SelectLevel : MonoBehaviour
         {
 
             // ---------------------------------------
-            float pow = PlayerPrefs.GetFloat("luongmauhoisun");
-            PlayerPrefs.SetFloat("luongmauhoisun", pow + 10);
+            float heal = PlayerPrefs.GetFloat("luongmauhoisun");
+            PlayerPrefs.SetFloat("luongmauhoisun", heal + 10);
 
             txtLuongHoiMauSunFlower.text = "" + PlayerPrefs.GetFloat("luongmauhoisun");
-            GameObject a = Instantiate(effectUpgrade, pos[5].position, effectUpgrade.transform.rotation) as GameObject; Destroy(a, 0.8f);
+            GameObject a = Instantiate(effectUpgrade, pos[5].position, effectUpgrade.transform.rotation); Destroy(a, 0.8f);
             PlayerPrefs.SetFloat("soluongkimcuongmuagen", PlayerPrefs.GetFloat("soluongkimcuongmuagen") - PlayerPrefs.GetFloat("kcupgradeflower"));
             if (PlayerPrefs.GetFloat("soluongkimcuongmuagen") <= 0)
             {

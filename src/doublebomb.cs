@@ -283,7 +283,7 @@ public class doublebomb : MonoBehaviour{
     {
         yield return new WaitForSeconds(0.1f);
         if (isdie) yield break;
-        GameObject objNobom = Instantiate(effectNoBom, this.transform.position, effectNoBom.transform.rotation) as GameObject;
+        GameObject objNobom = Instantiate(effectNoBom, this.transform.position, effectNoBom.transform.rotation);
         Destroy(objNobom,0.5f);
         Destroy(gameObject,0.5f);
         yield return new WaitForSeconds(0.4f);
@@ -340,7 +340,7 @@ public class doublebomb : MonoBehaviour{
             health = 0f;
             rigi2d.velocity = Vector2.zero;
             
-            GameObject objNobomDie = Instantiate(effectNoBom, this.transform.position, effectNoBom.transform.rotation) as GameObject;
+            GameObject objNobomDie = Instantiate(effectNoBom, this.transform.position, effectNoBom.transform.rotation);
             // The burst outlives the unit by 0.3 s so it finishes playing after the body is
             // removed.
             Destroy(objNobomDie,0.8f);

@@ -80,10 +80,10 @@ public class brutaldog : MonoBehaviour
             timedelay = 0;
             // Probe spans x-1 to x-1.2 at y+0.5, a 0.2-unit segment. For a dog at (3, 0) it runs
             // from (2, 0.5) to (1.8, 0.5).
-            Vector3 vecToRight = new Vector3(transform.position.x - 1f, transform.position.y + 0.5f);
-            Vector3 vecToRight1 = new Vector3(transform.position.x - 1.2f, transform.position.y + 0.5f);
-            RaycastHit2D[] hitinfo = Physics2D.LinecastAll(vecToRight, vecToRight1);
-            Debug.DrawLine(vecToRight, vecToRight1, Color.green);
+            Vector3 vecToLeft = new Vector3(transform.position.x - 1f, transform.position.y + 0.5f);
+            Vector3 vecToLeft1 = new Vector3(transform.position.x - 1.2f, transform.position.y + 0.5f);
+            RaycastHit2D[] hitinfo = Physics2D.LinecastAll(vecToLeft, vecToLeft1);
+            Debug.DrawLine(vecToLeft, vecToLeft1, Color.green);
             if (hitinfo.Length > 0)
             {
                 for (int i = 0; i < hitinfo.Length; i++)

@@ -93,17 +93,17 @@ public class kingzombie : MonoBehaviour
             timedelay = 0;
             // Lower probe runs from x-2.6 to x-3.5 at y+0.5, a 0.9-unit segment ahead. For a boss
             // at (5, 0) it runs from (2.4, 0.5) to (1.5, 0.5).
-            Vector3 vecToRight = new Vector3(transform.position.x - 2.6f, transform.position.y + 0.5f);
-            Vector3 vecToRight1 = new Vector3(transform.position.x - 3.5f, transform.position.y + 0.5f);
-            RaycastHit2D[] hitinfo = Physics2D.LinecastAll(vecToRight, vecToRight1);
+            Vector3 vecToLeft = new Vector3(transform.position.x - 2.6f, transform.position.y + 0.5f);
+            Vector3 vecToLeft1 = new Vector3(transform.position.x - 3.5f, transform.position.y + 0.5f);
+            RaycastHit2D[] hitinfo = Physics2D.LinecastAll(vecToLeft, vecToLeft1);
 
             // Upper probe covers the same 0.9-unit span one unit higher, at y+1.5.
-            Vector3 vecToRightMid3 = new Vector3(transform.position.x - 2.6f, transform.position.y + 1.5f);
-            Vector3 vecToRightMid4 = new Vector3(transform.position.x - 3.5f, transform.position.y + 1.5f);
-            RaycastHit2D[] testMid3 = Physics2D.LinecastAll(vecToRightMid3, vecToRightMid4);
+            Vector3 vecToLeftMid3 = new Vector3(transform.position.x - 2.6f, transform.position.y + 1.5f);
+            Vector3 vecToLeftMid4 = new Vector3(transform.position.x - 3.5f, transform.position.y + 1.5f);
+            RaycastHit2D[] testMid3 = Physics2D.LinecastAll(vecToLeftMid3, vecToLeftMid4);
 
-            Debug.DrawLine(vecToRight, vecToRight1, Color.green);
-            Debug.DrawLine(vecToRightMid3, vecToRightMid4, Color.green);
+            Debug.DrawLine(vecToLeft, vecToLeft1, Color.green);
+            Debug.DrawLine(vecToLeftMid3, vecToLeftMid4, Color.green);
             // A hit on either probe enters this branch, so a target reached only by the upper
             // segment is acted on too.
             if (hitinfo.Length > 0 || testMid3.Length > 0)

@@ -89,7 +89,7 @@ public class brutalzombie : MonoBehaviour
             {
                 Skebrutal.loop = true;
                 Skebrutal.AnimationName = "stand";
-                rigi2d.velocity = new Vector2(0, 0);
+                rigi2d.velocity = Vector2.zero;
             }
             else if (isdie)
             {

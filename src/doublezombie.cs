@@ -304,7 +304,6 @@ public class doublezombie : MonoBehaviour
 		this.checkAtk = true;
 		this.checkLineCast2 = false;
 		this.checkLineCast1 = false;
-		yield break;
 	}
 
 	/// <summary>

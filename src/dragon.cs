@@ -73,7 +73,7 @@ public class dragon : MonoBehaviour
                 Skedragon.AnimationName = "move";
                 // Velocity is held at zero here, so the dragon stays where it is placed and any
                 // motion must come from the animation or other scripts.
-                rigi2d.velocity = new Vector2(0, 0);
+                rigi2d.velocity = Vector2.zero;
             }
             else if (isdie == true)
             {

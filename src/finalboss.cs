@@ -64,7 +64,7 @@ public class finalboss : MonoBehaviour
                 // The idle animation here is named "movement", unlike the dragon's "move"; the
                 // name must match the skeleton data.
                 Skefinalboss.AnimationName = "movement";
-                rigi2d.velocity = new Vector2(0, 0);
+                rigi2d.velocity = Vector2.zero;
             }
             else if (isdie == true)
             {

@@ -293,7 +293,6 @@ public class fourarmzombie : MonoBehaviour
 		this.checkAtk = true;
 		this.checkLineCast2 = false;
 		this.checkLineCast1 = false;
-		yield break;
 	}
 
 	/// <summary>

@@ -77,7 +77,7 @@ public class kingzombie : MonoBehaviour
             {
                 Skeking.loop = true;
                 Skeking.AnimationName = "stand";
-                rigi2d.velocity = new Vector2(0, 0);
+                rigi2d.velocity = Vector2.zero;
             }
             else if (isdie)
             {

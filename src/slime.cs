@@ -71,7 +71,7 @@ public class slime : MonoBehaviour
             {
                 Skeslime.loop = true;
                 Skeslime.AnimationName = "stand";
-                rigi2d.velocity = new Vector2(0, 0);
+                rigi2d.velocity = Vector2.zero;
             }
             else if (isdie)
             {
